@@ -6,8 +6,9 @@ public partial class TrackBuilder : MonoBehaviour
 {
     /// <summary>
     /// Registers every boss-stage segment definition in PieceTypes, keyed by its TrackType.
-    /// PieceTypes.Add throws on a key that is already present, so this must run once per table, and
-    /// no other populate method may register the same piece type.
+    /// PieceTypes.Add throws on a key that is already present, so this must run once per table. The
+    /// other populate methods register the shared intro, transition and junction keys too, so the
+    /// table is cleared before each set loads.
     /// </summary>
     private void PopulateBossCityPieceTypes()
     {
@@ -33,8 +34,8 @@ public partial class TrackBuilder : MonoBehaviour
         // The intro's only follow-up is Start3. Start2 in turn lists Start3 as its only
         // predecessor, so the opening chain runs intro, then Start3, then Start2.
         trackPieceType.PostPieces.Add(TrackPiece.PieceType.kTPBossCityStraightStart3);
-        // This key must be unique across all populate methods. Adding a second definition for
-        // kTPStraightFlatIntro anywhere else throws instead of overwriting this one.
+        // Every populate method registers kTPStraightFlatIntro, so this set's table must be empty
+        // first: a second definition in the same table throws instead of overwriting this one.
         PieceTypes.Add(trackPieceType.TrackType, trackPieceType);
 
         trackPieceType = new TrackPieceTypeDefinition();

@@ -1,7 +1,47 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public partial class TrackBuilder : MonoBehaviour
 {
+    public static TrackBuilder SharedInstance;
+
+    /// <summary>
+    /// The difficulty given to the two tunnel-narrowing pieces of the city and boss city sets.
+    /// </summary>
+    public const int TunnelTransitionEnvironmentSetId = 0;
+
+    /// <summary>
+    /// The piece types of the current environment set, keyed by TrackType. Every set registers
+    /// the shared intro, tunnel transition and junction keys, so the table holds one set at a time.
+    /// </summary>
+    public Dictionary<TrackPiece.PieceType, TrackPieceTypeDefinition> PieceTypes = new Dictionary<TrackPiece.PieceType, TrackPieceTypeDefinition>();
+
+    /// <summary>
+    /// 6 city, 7 boss city, 8 Egypt, TrackEnvironment.kEnvironmentSetIsland the island.
+    /// </summary>
+    public int CurrentEnvironmentSetId = 6;
+
+    void Awake()
+    {
+        SharedInstance = this;
+        LoadEnvironmentSet(CurrentEnvironmentSetId);
+    }
+
+    /// <summary>
+    /// Makes environmentSetId the current set and fills PieceTypes with its piece types.
+    /// </summary>
+    public void LoadEnvironmentSet(int environmentSetId)
+    {
+        PieceTypes.Clear();
+        CurrentEnvironmentSetId = environmentSetId;
+        switch (environmentSetId)
+        {
+            case 6: PopulateCityPieceTypes(); break;
+            case 7: PopulateBossCityPieceTypes(); break;
+            case 8: PopulateEgyptPieceTypes(); break;
+            case (int)TrackEnvironment.kEnvironmentSetIsland: PopulateIslandPieceTypes(); break;
+        }
+    }
 
     /// <summary>
     /// Registers every track piece type for environment set 6 in the PieceTypes table, keyed by
