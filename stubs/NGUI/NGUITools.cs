@@ -20,7 +20,6 @@ public static class NGUITools
 	public static GameObject AddChild(GameObject parent, GameObject prefab)
 	{
 		GameObject go = Object.Instantiate(prefab);
-		go.name = prefab.name;
 		Attach(go, parent);
 		return go;
 	}

@@ -1,7 +1,7 @@
-// Stand-in for NGUI 2.x (UI library): UITweener, the base of the tweens. Each frame it moves its factor from 0
-// to 1 over `duration` (after `delay`), shaped by `method` and repeated by `style`, and hands the shaped value
-// to the tween, which applies it. A Once tween that ends switches itself off, fires onFinished and sends
-// callWhenFinished by name to eventReceiver.
+// Stand-in for NGUI 2.x (UI library): UITweener, the base of the tweens. Each frame (scaled time, or unscaled
+// when ignoreTimeScale, the default) it moves its factor from 0 to 1 over `duration` (after `delay`), shaped
+// by `method` and repeated by `style`, and hands the shaped value to the tween, which applies it. A Once tween
+// that ends switches itself off, fires onFinished and sends callWhenFinished by name to eventReceiver.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour

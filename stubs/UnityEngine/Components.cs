@@ -76,6 +76,7 @@ namespace UnityEngine
 
 	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+	public enum QueueMode { CompleteOthers = 0, PlayNow = 2 }
 
 	public class AnimationClip : Object
 	{
@@ -113,6 +114,7 @@ namespace UnityEngine
 	{
 		internal static readonly List<Animation> s_All = new List<Animation>();
 		readonly List<AnimationState> m_States = new List<AnimationState>();
+		readonly List<string> m_Queued = new List<string>();   // CrossFadeQueued: played when the others have stopped
 		AnimationClip m_Clip;
 
 		public Animation() { s_All.Add(this); }
@@ -156,6 +158,7 @@ namespace UnityEngine
 				Debug.LogWarning("The animation state " + animation + " could not be played because it couldn't be found!");
 				return false;
 			}
+			m_Queued.Clear();
 			foreach (AnimationState s in m_States)
 				if (s != st && (mode == PlayMode.StopAll || s.layer == st.layer)) { s.enabled = false; s.time = 0f; }
 			if (!st.enabled) st.time = st.speed < 0f ? st.length : 0f;
@@ -165,6 +168,17 @@ namespace UnityEngine
 		public void CrossFade(string animation) { Play(animation); }
 		public void CrossFade(string animation, float fadeLength) { Play(animation); }
 		public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation, mode); }
+		public AnimationState CrossFadeQueued(string animation) { return CrossFadeQueued(animation, 0.3f, QueueMode.CompleteOthers, PlayMode.StopSameLayer); }
+		public AnimationState CrossFadeQueued(string animation, float fadeLength) { return CrossFadeQueued(animation, fadeLength, QueueMode.CompleteOthers, PlayMode.StopSameLayer); }
+		public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue) { return CrossFadeQueued(animation, fadeLength, queue, PlayMode.StopSameLayer); }
+		public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue, PlayMode mode)
+		{
+			AnimationState st = this[animation];
+			if (st == null) return null;
+			if (queue == QueueMode.PlayNow || !isPlaying) Play(animation, mode);
+			else m_Queued.Add(animation);
+			return st;
+		}
 		public void Blend(string animation, float targetWeight = 1f, float fadeLength = 0.3f)
 		{
 			AnimationState st = this[animation];
@@ -173,6 +187,7 @@ namespace UnityEngine
 
 		public void Stop()
 		{
+			m_Queued.Clear();
 			foreach (AnimationState s in m_States) { s.enabled = false; s.time = 0f; }
 		}
 		public void Stop(string name)
@@ -205,6 +220,13 @@ namespace UnityEngine
 						s.enabled = false;
 						s.time = 0f;
 					}
+				}
+				if (a.m_Queued.Count > 0 && !a.isPlaying)
+				{
+					string next = a.m_Queued[0];
+					List<string> rest = a.m_Queued.GetRange(1, a.m_Queued.Count - 1);
+					a.Play(next);
+					a.m_Queued.AddRange(rest);
 				}
 			}
 		}

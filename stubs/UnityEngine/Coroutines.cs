@@ -101,14 +101,24 @@ namespace UnityEngine
 			return Time.frameCount >= co.m_ResumeFrame && (co.m_ResumeTime < 0 || Time.s_Time >= co.m_ResumeTime - 1e-6);
 		}
 
-		// Resumes the coroutines whose wait is over: after Update, or at the end of the frame.
+		// Resumes the coroutines whose wait is over: after Update, or at the end of the frame. Each resumes at most
+		// once per pass; one that waits for a coroutine that ends in this pass resumes in it too.
 		internal static void Tick(bool endOfFrame)
 		{
-			foreach (Coroutine co in s_All.ToArray())
+			List<Coroutine> waiting = new List<Coroutine>(s_All);
+			bool progress = true;
+			while (progress)
 			{
-				if (co.m_Done) continue;
-				if (!co.m_Owner) { co.m_Done = true; continue; }
-				if (Ready(co, endOfFrame)) Step(co);
+				progress = false;
+				foreach (Coroutine co in waiting.ToArray())
+				{
+					if (co.m_Done) { waiting.Remove(co); continue; }
+					if (!co.m_Owner) { co.m_Done = true; continue; }
+					if (!Ready(co, endOfFrame)) continue;
+					waiting.Remove(co);
+					Step(co);
+					progress = true;
+				}
 			}
 			s_All.RemoveAll(co => co.m_Done);
 		}

@@ -26,6 +26,7 @@ namespace UnityEngine
 		static int s_PendingLevel = -1;
 		internal static int s_LoadedLevel = -1;
 		internal static bool s_InFrame;
+		static bool s_Loading;
 
 		// All scene objects (roots and children) in creation order.
 		public static IEnumerable<GameObject> SceneObjects
@@ -50,7 +51,7 @@ namespace UnityEngine
 		// Application.LoadLevel: at the end of the frame, or at once outside a frame.
 		internal static void RequestLoad(int index)
 		{
-			if (s_InFrame) s_PendingLevel = index;
+			if (s_InFrame || s_Loading) s_PendingLevel = index;
 			else LoadScene(index);
 		}
 
@@ -61,10 +62,15 @@ namespace UnityEngine
 			s_Objects.RemoveAll(o => o.m_Destroyed);
 			s_LoadedLevel = index;
 			Time.s_LevelLoadTime = Time.s_Time;
-			BeginDefer();
-			try { s_Scenes[index].Value(new SceneBuilder()); }
-			catch (Exception e) { Report(e); }
-			EndDefer();
+			s_Loading = true;
+			try
+			{
+				BeginDefer();
+				try { s_Scenes[index].Value(new SceneBuilder()); }
+				catch (Exception e) { Report(e); }
+				EndDefer(true);
+			}
+			finally { s_Loading = false; }
 		}
 
 		// ---- object registry and deferred builds
@@ -84,16 +90,17 @@ namespace UnityEngine
 			if (!go.m_Pending && go.activeInHierarchy) WakeComponent(c);
 		}
 
-		// Objects made between BeginDefer and EndDefer are filled with placeholders, then awoken in creation order.
+		// Objects made between BeginDefer and EndDefer are awoken at the end in creation order, after a scene
+		// load has filled them with placeholders.
 		internal static void BeginDefer()
 		{
 			if (s_DeferDepth++ == 0) s_Deferred = new List<GameObject>();
 		}
-		internal static void EndDefer()
+		internal static void EndDefer(bool fill)
 		{
 			if (s_DeferDepth > 1) { s_DeferDepth--; return; }
 			List<GameObject> list = s_Deferred;
-			try { Placeholders.Fill(list, false); }   // still deferred: the placeholders join the list
+			try { if (fill) Placeholders.Fill(list, false); }   // still deferred: the placeholders join the list
 			finally { s_DeferDepth = 0; s_Deferred = null; }
 			foreach (GameObject go in list) go.m_Pending = false;
 			foreach (GameObject go in list)
@@ -233,13 +240,13 @@ namespace UnityEngine
 						DestroyComponent(c, false);
 					t.gameObject.m_Destroyed = true;
 				}
-				if (go.transform.m_Parent != null) go.transform.m_Parent.m_Children.Remove(go.transform);
+				if (go.transform.m_Parent != null) go.transform.m_Parent.m_Children.RemoveAll(t => ReferenceEquals(t, go.transform));
 			}
 			else if (comp != null)
 			{
 				if (comp is Transform) { Debug.LogError("Can't destroy Transform component of '" + comp.name + "'."); return; }
 				DestroyComponent(comp, true);
-				comp.m_GameObject.m_Components.Remove(comp);
+				comp.m_GameObject.m_Components.RemoveAll(c => ReferenceEquals(c, comp));
 			}
 			else obj.m_Destroyed = true;
 		}
@@ -297,12 +304,10 @@ namespace UnityEngine
 				CallAll(lc => lc.LateUpdate);
 				Coroutines.Tick(true);
 
-				foreach (KeyValuePair<Object, double> d in s_Destroys.ToArray())
-				{
-					if (d.Value > Time.s_Time + 1e-6) continue;
-					s_Destroys.Remove(d);
+				List<KeyValuePair<Object, double>> due = s_Destroys.FindAll(d => d.Value <= Time.s_Time + 1e-6);
+				s_Destroys.RemoveAll(d => d.Value <= Time.s_Time + 1e-6);
+				foreach (KeyValuePair<Object, double> d in due)
 					if (!d.Key.m_Destroyed) DestroyNow(d.Key);
-				}
 				if (s_PendingLevel >= 0)
 				{
 					int level = s_PendingLevel;
@@ -371,7 +376,7 @@ namespace UnityEngine
 			s_AssetDepth = s_DeferDepth = 0;
 			s_Session = s_Deferred = null;
 			s_PendingLevel = s_LoadedLevel = -1;
-			s_InFrame = false;
+			s_InFrame = s_Loading = false;
 			QuitRequested = false;
 			Exceptions.Clear();
 			Coroutines.Clear();

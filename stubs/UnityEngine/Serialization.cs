@@ -8,7 +8,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class HideInInspector : Attribute { }
 
 	[AttributeUsage(AttributeTargets.Field)]
@@ -39,7 +38,7 @@ namespace UnityEngine
 		{
 			for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(Fields))
-					if (!f.IsInitOnly && !f.IsLiteral && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && IsSerializable(f.FieldType))
+					if (!f.IsInitOnly && !f.IsLiteral && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && IsSerializable(f.FieldType))
 						yield return f;
 		}
 
@@ -130,12 +129,12 @@ namespace UnityEngine
 						|| PlayerLoop.s_ListCounts.TryGetValue(f.DeclaringType.FullName + "." + f.Name, out count);
 					if (v != null && !asked) continue;
 					List<object> items = new List<object>();
-					for (int i = 0; i < count; i++) items.Add(Blank(e, f.Name + i, host, depth));
+					for (int i = 0; i < count; i++) items.Add(Blank(e, f.Name + i, host, depth, false));
 					f.SetValue(owner, Serialized.MakeList(ft, items));
 				}
 				else if (Serialized.IsObject(ft))
 				{
-					if (!(v as Object)) f.SetValue(owner, Blank(ft, f.Name, host, depth));
+					if (!(v as Object)) f.SetValue(owner, Blank(ft, f.Name, host, depth, true));
 				}
 				else if (Serialized.IsPlainClass(ft))
 				{
@@ -147,7 +146,8 @@ namespace UnityEngine
 		}
 
 		// A blank value of a serialized type: a placeholder object, a new plain class, or a default.
-		static object Blank(Type t, string name, GameObject host, int depth)
+		// A field of a game component type reuses the scene's instance if there is one (list elements do not).
+		static object Blank(Type t, string name, GameObject host, int depth, bool reuse)
 		{
 			if (t == typeof(string)) return "";
 			if (Serialized.IsPlainClass(t))
@@ -164,7 +164,7 @@ namespace UnityEngine
 			{
 				if (t.IsAbstract) return null;
 				bool game = t.Assembly != typeof(Object).Assembly;
-				if (game)
+				if (game && reuse)
 				{
 					foreach (GameObject go in PlayerLoop.SessionObjects.ToArray())
 					{
@@ -239,7 +239,7 @@ namespace UnityEngine
 				root.rotation = rotation ?? src.transform.rotation;
 				root.localScale = src.transform.localScale;
 			}
-			finally { PlayerLoop.EndDefer(); }
+			finally { PlayerLoop.EndDefer(false); }
 			return (Object)map[original];
 		}
 

@@ -153,7 +153,7 @@ namespace UnityEngine
 		{
 			if (isDone) return;
 			m_Frames++;
-			progress = Mathf.Min(0.9f, m_Frames * 0.9f / (Frames - 1));
+			progress = m_Frames >= Frames - 1 ? 0.9f : m_Frames * 0.9f / (Frames - 1);
 			if (m_Frames < Frames || !allowSceneActivation) return;
 			if (m_Level >= 0) PlayerLoop.LoadScene(m_Level);
 			progress = 1f;
