@@ -13,7 +13,7 @@ public class GoldConfigurationShow : MHGameObject
 	
 	private string mOrder = string.Empty;
 	private bool mIsSanBox = false;
-	private UIInfo.GoldStoreItemNode mGoldStoreItemNode = null;
+	private UIInfo.GoldStoreItemNode mGoldStoreItemNode;
 
     public void InitShowItems(UIInfo.GoldStoreItemNode goldStoreItemNode)
     {

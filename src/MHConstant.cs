@@ -35,6 +35,11 @@ public class MHConstant
 	public static string mWINGS_PREFAB_PATH			= "Wings_Prefabs/";
 	public static string mWEAPON_SHOW_PREFAB_PATH	= "Weapon_Show_Prefabs/";
 
+	/// <summary>
+	/// Metres into a run at which the boss comes (GameController switches to the boss track set).
+	/// </summary>
+	public static int mBOSS_START_METER			= 500;
+
 	private static string serverUrl()
 	{
 		string url = Environment.GetEnvironmentVariable("GAME_SERVER_URL");

@@ -272,8 +272,8 @@ public class MHUIIntensifyView : MHGameObject{
 	public void goldBuyUpgrade(){
 		
 		if(mCurrentCharacterID.Equals("5000")){
-			Hashtable _characterInfo = PlayerInfoData.getInstance.mPlayerInfoNode.characterInfo["5000"] as Hashtable;
-			if(_characterInfo["weaponLv"].ToString().Equals("0")){
+			Hashtable _firstCharacterInfo = PlayerInfoData.getInstance.mPlayerInfoNode.characterInfo["5000"] as Hashtable;
+			if(_firstCharacterInfo["weaponLv"].ToString().Equals("0")){
 				
 				int _tutorialIndex = PlayerPrefs.GetInt("bll_tutorial_index", -1);
 				if(_tutorialIndex == 8) {

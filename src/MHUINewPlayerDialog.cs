@@ -3,7 +3,6 @@ using System.Collections;
 using System;
 using com.cysato.game.balala3d.protoc;
 using ProtoBuf;
-using com.cysato.game.balala3d.config.domain;
 
 public class MHUINewPlayerDialog : MHGameObject
 {

@@ -27,8 +27,8 @@ public class MHUISignItem : MHGameObject
 	{
 		// Type picks the icon; Number is shown as "x" plus the count and, for type 1, also picks
 		// the size of the gold icon.
-		string type = mSignInNode["Type"].ToString();
-		string number = mSignInNode["Number"].ToString();
+		string type = mSignInNode.Item["Type"].ToString();
+		string number = mSignInNode.Item["Number"].ToString();
 		mNumberLab.text = "x"+number;
 		
 		if(type.Equals("1"))
@@ -148,8 +148,8 @@ public class MHUISignItem : MHGameObject
 	/// </summary>
 	public void giveReward()
 	{	
-		string type = mSignInNode["Type"].ToString();
-		string number = mSignInNode["Number"].ToString();
+		string type = mSignInNode.Item["Type"].ToString();
+		string number = mSignInNode.Item["Number"].ToString();
 		
 		string rewardStr = string.Empty;
 		

@@ -1,5 +1,5 @@
 // Stand-in for NGUI 2.x (UI library): UILabel, a text widget. It holds its text, font and line width, and
-// measures its text with one unit per character.
+// measures its text width (getLabWidth, which the game calls) with one text size per character.
 using UnityEngine;
 
 public class UILabel : UIWidget
@@ -15,16 +15,11 @@ public class UILabel : UIWidget
 		set { mText = value ?? ""; }
 	}
 
-	// The printed size in units of the text size (the label's scale): with no font metrics each character
-	// is one unit wide and each line one unit high.
-	public Vector2 relativeSize
+	// The printed width: with no font metrics each character is one text size (the label's x scale) wide.
+	public float getLabWidth()
 	{
-		get
-		{
-			string[] lines = mText.Split('\n');
-			int widest = 0;
-			foreach (string line in lines) widest = Mathf.Max(widest, line.Length);
-			return new Vector2(widest, lines.Length);
-		}
+		int widest = 0;
+		foreach (string line in mText.Split('\n')) widest = Mathf.Max(widest, line.Length);
+		return widest * transform.localScale.x;
 	}
 }

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// 弹出框: a plain dialog shown and hidden by MHUIManager.showGameDialog.
+/// </summary>
+public class GameDialog : MHGameObject
+{
+	public void close(){
+		MHUIManager.mSharedInstance.showGameDialog(false);
+	}
+}
