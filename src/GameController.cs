@@ -118,7 +118,9 @@ public class GameController : MonoBehaviour
 
 	private void updateHttpRequests()
 	{
-		if (mCurrentHttpRequest != null && mCurrentHttpRequest.isDone)
+		// The reply is taken on the frame after the request went out (the frame waits for the post), so
+		// runs and tests repeat.
+		if (mCurrentHttpRequest != null)
 		{
 			HttpRequest request = mCurrentHttpRequest;
 			mCurrentHttpRequest = null;

@@ -5,8 +5,8 @@ using UnityEngine;
 
 /// <summary>
 /// One request to the game's server, queued by GameController.addHttpRequest and sent one at a
-/// time. The bytes are posted on a pool thread; GameController polls isDone from its Update, so
-/// the reply is handled on the main thread.
+/// time. The bytes are posted on a pool thread; GameController takes the reply on the next frame, so
+/// it is handled on the main thread.
 /// </summary>
 public abstract class HttpRequest
 {
@@ -67,11 +67,6 @@ public abstract class HttpRequest
 		mTask = post(mHttpClient, mUrl + mCmdId, mData);
 	}
 
-	public bool isDone
-	{
-		get { return mTask != null && mTask.IsCompleted; }
-	}
-
 	// The reply body, or null when the post failed (no answer, timeout, or a status other than 200).
 	private static async Task<byte[]> post(HttpClient _client, string _url, byte[] _data)
 	{
@@ -93,8 +88,8 @@ public abstract class HttpRequest
 	}
 
 	/// <summary>
-	/// Handles the finished post on the main thread: the reply goes to handleReply, a failure to
-	/// handleFailure.
+	/// Waits for the post and handles it on the main thread: the reply goes to handleReply, a failure
+	/// to handleFailure.
 	/// </summary>
 	public void finishRequest()
 	{

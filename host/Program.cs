@@ -1,0 +1,147 @@
+// The start of the game with no device: loads the first scene, runs frames, and turns each typed line into
+// what NGUI or the device would deliver, then prints the screen (the active views with their labels' text
+// and sprites' names) and the exceptions the game threw meanwhile.
+//   tap <object> <handler> [arg]   a tap: the handler sent to the named object (arg: an object's name or a string)
+//   back                           the Android back key
+//   wait <seconds>                 time passing
+//   hit <name>                     the running player touching an object of that name
+//   screen                         print the screen
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+public static class Program
+{
+	// Game time runs at most this many times faster than the clock, so the server's replies come in
+	// about when a device would see them.
+	const float Speed = 4f;
+
+	static int sExceptionsShown;
+
+	public static int Main()
+	{
+		GameScenes.Register();
+		Application.LoadLevel(0);
+		Run(5f);   // splash, movie on first launch, first screen
+		PrintScreen();
+		string line;
+		while (!PlayerLoop.QuitRequested && (line = Console.ReadLine()) != null)
+		{
+			string[] w = line.Trim().Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
+			if (w.Length == 0 || w[0].StartsWith("#")) continue;
+			Console.WriteLine("> " + line.Trim());
+			float seconds = 1f;
+			if (w[0] == "tap" && w.Length >= 3) Tap(w[1], w[2], w.Length > 3 ? w[3] : null);
+			else if (w[0] == "back") Input.PressKey(KeyCode.Escape);
+			else if (w[0] == "wait" && w.Length == 2 && float.TryParse(w[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds)) { }
+			else if (w[0] == "hit" && w.Length == 2) Hit(w[1]);
+			else if (w[0] == "screen") seconds = 0f;
+			else { Console.WriteLine("? tap <object> <handler> [arg] | back | wait <seconds> | hit <name> | screen"); continue; }
+			Run(seconds);
+			PrintScreen();
+		}
+		if (PlayerLoop.QuitRequested) Console.WriteLine("(the game quit)");
+		return 0;
+	}
+
+	static void Run(float seconds)
+	{
+		int frames = Mathf.CeilToInt(seconds / PlayerLoop.FrameTime - 1e-4f);
+		for (int i = 0; i < frames && !PlayerLoop.QuitRequested; i++)
+		{
+			PlayerLoop.RunFrame();
+			Thread.Sleep((int)(PlayerLoop.FrameTime * 1000f / Speed));
+		}
+	}
+
+	// The active scene object of that name, else an inactive one.
+	static GameObject Find(string name)
+	{
+		List<GameObject> all = PlayerLoop.SceneObjects.Where(o => o.name == name).ToList();
+		return all.FirstOrDefault(o => o.activeInHierarchy) ?? all.FirstOrDefault();
+	}
+
+	static void Tap(string name, string handler, string arg)
+	{
+		GameObject target = Find(name);
+		if (target == null) { Console.WriteLine("! no object " + name); return; }
+		if (arg == null) { target.SendMessage(handler); return; }
+		Type type = target.GetComponents(typeof(MonoBehaviour)).SelectMany(c => c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+			.Where(m => m.Name == handler && m.GetParameters().Length == 1).Select(m => m.GetParameters()[0].ParameterType).FirstOrDefault();
+		GameObject named = Find(arg);
+		object value = arg;
+		if (named != null && type != typeof(string)) value = named;
+		else if (type != null && type.IsPrimitive) value = Convert.ChangeType(arg, type);
+		target.SendMessage(handler, value);
+	}
+
+	// The engine's report of the runner entering a trigger: a scene object of that name with a collider,
+	// else one made for the touch, tagged with the name (Coin, Obstacle, Enemy, Bomb or a pickup's type).
+	static void Hit(string name)
+	{
+		GameObject other = Find(name);
+		bool made = other == null || other.GetComponent(typeof(Collider)) == null;
+		if (made)
+		{
+			other = new GameObject(name, typeof(BoxCollider));
+			other.tag = name;
+		}
+		if (GamePlayer.SharedInstance != null) GamePlayer.SharedInstance.OnTriggerEnter(other.GetComponent<Collider>());
+		if (made) UnityEngine.Object.Destroy(other);
+	}
+
+	// One line per active view: a game object of the UI (an MHGameObject, or a child of MHUIManager), or a
+	// scene root with widgets (the first screen); rows and sub-views print with their view.
+	static void PrintScreen()
+	{
+		StringBuilder sb = new StringBuilder("[" + Application.loadedLevelName + "]\n");
+		foreach (GameObject go in PlayerLoop.SceneObjects.ToList())
+		{
+			if (!go.activeInHierarchy || !IsView(go) || Ancestors(go).Any(IsView)) continue;
+			List<string> shown = new List<string>();
+			Widgets(go.transform, go.transform, shown);
+			if (go.GetComponent(typeof(MHGameObject)) == null && go.GetComponentsInChildren(typeof(UIWidget), true).Length == 0) continue;
+			sb.Append("  ").Append(go.name).Append(": ").Append(string.Join(" | ", shown)).Append('\n');
+		}
+		for (; sExceptionsShown < PlayerLoop.Exceptions.Count; sExceptionsShown++)
+		{
+			Exception e = PlayerLoop.Exceptions[sExceptionsShown];
+			string at = (e.StackTrace ?? "").Split('\n').Select(s => s.Trim()).FirstOrDefault(s => s.Length > 0) ?? "";
+			sb.Append("  ! ").Append(e.GetType().Name).Append(": ").Append(e.Message).Append(' ').Append(at).Append('\n');
+		}
+		Console.Write(sb.ToString());
+	}
+
+	static bool IsView(GameObject go)
+	{
+		if (go.GetComponent(typeof(MHUIManager)) != null) return false;
+		Transform parent = go.transform.parent;
+		bool game = go.GetComponents(typeof(MonoBehaviour)).Any(c => c.GetType().Assembly == typeof(MHGameObject).Assembly);
+		return game && (go.GetComponent(typeof(MHGameObject)) != null || parent == null || parent.GetComponent(typeof(MHUIManager)) != null);
+	}
+
+	static IEnumerable<GameObject> Ancestors(GameObject go)
+	{
+		for (Transform t = go.transform.parent; t != null; t = t.parent) yield return t.gameObject;
+	}
+
+	// The active labels' text and sprites' names under the view, each named by its object (and its row).
+	static void Widgets(Transform t, Transform view, List<string> shown)
+	{
+		if (!t.gameObject.activeSelf) return;
+		string name = t.parent != null && t.parent != view && t != view ? t.parent.name + "/" + t.name : t.name;
+		foreach (Component c in t.gameObject.GetComponents(typeof(UIWidget)))
+		{
+			UIWidget w = (UIWidget)c;
+			if (!w.enabled) continue;
+			if (w is UILabel && ((UILabel)w).text != "") shown.Add(name + " \"" + ((UILabel)w).text.Replace("\n", "\\n") + "\"");
+			if (w is UISprite && ((UISprite)w).spriteName != "") shown.Add(name + " <" + ((UISprite)w).spriteName + ">");
+		}
+		foreach (Transform child in t.Cast<Transform>().ToList())
+			Widgets(child, view, shown);
+	}
+}
