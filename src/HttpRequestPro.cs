@@ -33,14 +33,17 @@ public class HttpRequestPro<TReq, TResp> : HttpRequest
 			return;
 		}
 
-		// A refused command still carries its reply (with the refusal's result code) for the view.
-		if (response.errorCommand != null)
-		{
-			Debug.LogWarning("HttpRequest " + mCmdId + " refused: " + response.errorCommand.code + " " + response.errorCommand.errortxt);
-		}
 		if (response.header != null)
 		{
 			GameController.SharedInstance.mHeader = response.header;
+		}
+		// A refused command (an award already taken, a day that can't be signed) reaches no view:
+		// the views grant on any reply.
+		if (response.errorCommand != null)
+		{
+			Debug.LogWarning("HttpRequest " + mCmdId + " refused: " + response.errorCommand.code + " " + response.errorCommand.errortxt);
+			RotateLoadingControl.getInstance.removeWithKey(mCmdId);
+			return;
 		}
 		if (response.userCommand != null)
 		{
