@@ -1,65 +1,51 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Text.Encodings.Web;
 using System.Text.Json;
+using MiniJSON;
 
 /// <summary>
 /// JSON in the game's own shapes: an object is a Hashtable, an array an ArrayList.
-/// The parsing and writing are done by System.Text.Json.
+/// Reading hands on to MiniJSON; writing is done by System.Text.Json.
 /// </summary>
 public class MHJson
 {
 	// 解析：对象为Hashtable，数组为ArrayList，整数为int（超出为long），其他数字为double
 	public static object jsonDecode(string json)
 	{
-		using (JsonDocument doc = JsonDocument.Parse(json))
-		{
-			return toObject(doc.RootElement);
-		}
+		return toObject(Json.Deserialize(json));
 	}
 
-	private static object toObject(JsonElement e)
+	// MiniJSON's dictionaries, lists and longs in the game's shapes.
+	private static object toObject(object value)
 	{
-		switch (e.ValueKind)
+		if (value is Dictionary<string, object>)
 		{
-		case JsonValueKind.Object:
 			Hashtable table = new Hashtable();
-			foreach (JsonProperty p in e.EnumerateObject())
+			foreach (KeyValuePair<string, object> p in (Dictionary<string, object>)value)
 			{
-				table[p.Name] = toObject(p.Value);
+				table[p.Key] = toObject(p.Value);
 			}
 			return table;
-		case JsonValueKind.Array:
+		}
+		if (value is List<object>)
+		{
 			ArrayList list = new ArrayList();
-			foreach (JsonElement item in e.EnumerateArray())
+			foreach (object item in (List<object>)value)
 			{
 				list.Add(toObject(item));
 			}
 			return list;
-		case JsonValueKind.String:
-			return e.GetString();
-		case JsonValueKind.Number:
-			int i;
-			long l;
-			if (e.TryGetInt32(out i))
-			{
-				return i;
-			}
-			if (e.TryGetInt64(out l))
-			{
-				return l;
-			}
-			return e.GetDouble();
-		case JsonValueKind.True:
-			return true;
-		case JsonValueKind.False:
-			return false;
-		default:
-			return null;
 		}
+		if (value is long && (long)value >= int.MinValue && (long)value <= int.MaxValue)
+		{
+			return (int)(long)value;
+		}
+		return value;
 	}
 
 	// 编码：Hashtable/IDictionary、ArrayList/IList、字符串、数字、布尔、null
