@@ -101,6 +101,7 @@ public class GameController : MonoBehaviour
 			else if (!IsPaused && !Player.Dying)
 			{
 				advance(Time.deltaTime);
+				Player.mShieldTime -= Time.deltaTime;
 			}
 			updateBoss();
 		}
@@ -144,6 +145,8 @@ public class GameController : MonoBehaviour
 	public void OnPlayClickedUI()
 	{
 		Player.Reset();
+		// The run's track: the piece types of the environment set it runs on.
+		TrackBuilder.SharedInstance.LoadEnvironmentSet(TrackBuilder.SharedInstance.CurrentEnvironmentSetId);
 		IsPaused = false;
 		Time.timeScale = 1.0f;
 		Player.initRun();
@@ -180,8 +183,9 @@ public class GameController : MonoBehaviour
 			mIsBossStarted = false;
 			TrackBuilder.SharedInstance.LoadEnvironmentSet(mEnvironmentSetBeforeBoss);
 			mMonster.mIsStartBossFight = false;
+			// The boss stays active (its model hidden) so that its skills, marked by Reset, remove
+			// themselves and their obstacles on the next frame.
 			mMonster.Reset();
-			mMonster.gameObject.SetActive(false);
 		}
 	}
 
@@ -201,11 +205,35 @@ public class GameController : MonoBehaviour
 			inGameView.setCountDown(i);
 			yield return new WaitForSeconds(1.0f);
 		}
-		// "0" is the go: the runner starts while it shows.
+		// "0" is the go: the runner starts while it shows, with the props used on the pre-run panel.
 		inGameView.setCountDown(0);
 		mIsRunning = true;
+		useInitialProps();
 		yield return new WaitForSeconds(1.0f);
 		inGameView.setCountDown(-1);
+	}
+
+	// Prop 1000 runs its EffectTrue metres at once; 1001 shields the runner for its EffectTrue seconds.
+	private void useInitialProps()
+	{
+		foreach (MHUIUsePropItem item in MHUIManager.mSharedInstance.mUsePropView.mPropList)
+		{
+			if (!item.mIsUsed)
+			{
+				continue;
+			}
+			UIInfo.InitialPropNode propNode = item.mInitialPropNode;
+			float effect = float.Parse(propNode.EffectTrue[int.Parse(propNode.Level) - 1].ToString());
+			if (propNode.Id.Equals("1000"))
+			{
+				updateSpeed();
+				advance(effect / mSpeed);
+			}
+			else if (propNode.Id.Equals("1001"))
+			{
+				Player.mShieldTime = effect;
+			}
+		}
 	}
 
 	private void advance(float _deltaTime)

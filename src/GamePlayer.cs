@@ -45,6 +45,9 @@ public class GamePlayer : MonoBehaviour
 	public MPSystem mMPSystem = new MPSystem();
 	[HideInInspector]
 	public Weapon mWeapon = new Weapon();
+	// Seconds of run left under a shield: an obstacle is knocked away instead of killing.
+	[HideInInspector]
+	public float mShieldTime;
 
 	private Transform mCachedTransform;
 	private int mCoinCountTotal;
@@ -90,7 +93,7 @@ public class GamePlayer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Ready for a run: the current character's weapon and MP meter.
+	/// Ready for a run: the current character's weapon and MP meter, and the coin doubler.
 	/// </summary>
 	public void initRun()
 	{
@@ -101,6 +104,9 @@ public class GamePlayer : MonoBehaviour
 			(UIDataControl.getInstance.mWeaponTable[characterInfoNode.WeaponID] as Hashtable)["Level" + hadCharacterInfoNode.weaponLv] as Hashtable);
 		mWeapon.mEnemyScoreAdd = int.Parse(weaponInfoNode.EnemyScore);
 		mWeapon.mEnemyMPAdd = float.Parse(weaponInfoNode.EnemyMP);
+		// Coins count twice with the bought double coins (doubleCoin "2") or on the day's first run.
+		UIInfo.PlayerInfoNode info = PlayerInfoData.getInstance.mPlayerInfoNode;
+		MHUIManager.mSharedInstance.mInGameView.mDoubleCoin = info.doubleCoin.Equals("2") || info.doubleCoinOnce.Equals("2") ? 2 : 1;
 
 		mMPSystem.initMPSystem();
 	}
@@ -114,6 +120,7 @@ public class GamePlayer : MonoBehaviour
 		Dying = false;
 		IsDead = false;
 		mCoinCountTotal = 0;
+		mShieldTime = 0f;
 		CachedTransform.position = Vector3.zero;
 		CachedTransform.rotation = Quaternion.identity;
 		mMPSystem.resetMPSystem();
@@ -142,12 +149,12 @@ public class GamePlayer : MonoBehaviour
 		}
 	}
 
-	// The HUD scores and gives MP for each coin on its own.
+	// The HUD scores and gives MP for each coin on its own; the doubler counts it once or twice.
 	public void collectCoins(int _count)
 	{
 		for (int i = 0; i < _count; i++)
 		{
-			CoinCountTotal += 1;
+			CoinCountTotal += MHUIManager.mSharedInstance.mInGameView.mDoubleCoin;
 			MHUIManager.mSharedInstance.mInGameView.setCoinScore(1);
 		}
 	}
@@ -158,8 +165,8 @@ public class GamePlayer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// What the runner ran into: an obstacle kills it, an enemy is beaten by the weapon, a coin or a
-	/// pickup is taken, and a bomb thrown back hits the boss.
+	/// What the runner ran into: an obstacle kills it unless it is shielded, an enemy is beaten by the
+	/// weapon, a coin or a pickup is taken, and a bomb thrown back hits the boss.
 	/// </summary>
 	public void OnTriggerEnter(Collider other)
 	{
@@ -169,7 +176,11 @@ public class GamePlayer : MonoBehaviour
 		}
 		GameObject obj = other.gameObject;
 		BonusItem.BonusItemType bonusItemType;
-		if (obj.CompareTag(mTAG_OBSTACLE))
+		if (obj.CompareTag(mTAG_OBSTACLE) && mShieldTime > 0f)
+		{
+			obj.SetActive(false);
+		}
+		else if (obj.CompareTag(mTAG_OBSTACLE))
 		{
 			die();
 		}

@@ -199,7 +199,8 @@ public class GoldConfigurationShow : MHGameObject
 	}
 	//发送订单至360检查
 	public void sendToCheck360Order() {
-		MHUIManager.mSharedInstance.m360OrderTable.Add(mOrder, mGoldStoreItemNode.Id);
+		MHUIManager.mSharedInstance.m360OrderTable[mOrder] = mGoldStoreItemNode.Id;
+		PlayerPrefs.SetString("360_order", MHJson.jsonEncode(MHUIManager.mSharedInstance.m360OrderTable));	// kept for the check at the next start
 		string useId = PlayerPrefs.GetString("only_user_id", string.Empty);
 		RequestCommand requestCMD = new RequestCommand();
 		Header header = new Header{
@@ -242,7 +243,7 @@ public class GoldConfigurationShow : MHGameObject
 	
 	//发送订单至IOS检查
 	public void sendToCheckIOSOrder() {
-		MHUIManager.mSharedInstance.mIOSOrderTable.Add(mOrder, mGoldStoreItemNode.Id);
+		MHUIManager.mSharedInstance.mIOSOrderTable[mOrder] = mGoldStoreItemNode.Id;
 		string useId = PlayerPrefs.GetString("only_user_id", string.Empty);
 		RequestCommand requestCMD = new RequestCommand();
 		Header header = new Header{

@@ -479,7 +479,8 @@ public class MHMoxianLibaoDialog : MHGameObject
 
     public void sendToCheck360Order()
     {
-        MHUIManager.mSharedInstance.m360OrderTable.Add(this.mOrder, "6");
+        MHUIManager.mSharedInstance.m360OrderTable[this.mOrder] = "6";
+        PlayerPrefs.SetString("360_order", MHJson.jsonEncode(MHUIManager.mSharedInstance.m360OrderTable));	// kept for the check at the next start
         string userId = PlayerPrefs.GetString("only_user_id", string.Empty);
         RequestCommand requestCommand = new RequestCommand();
         Header header = new Header
@@ -521,7 +522,7 @@ public class MHMoxianLibaoDialog : MHGameObject
 
     public void sendToCheckIOSOrder()
     {
-        MHUIManager.mSharedInstance.mIOSOrderTable.Add(this.mOrder, "6");
+        MHUIManager.mSharedInstance.mIOSOrderTable[this.mOrder] = "6";
         string userId = PlayerPrefs.GetString("only_user_id", string.Empty);
         RequestCommand requestCommand = new RequestCommand();
         Header header = new Header

@@ -77,6 +77,10 @@ public class MHUIBuyGoldItem : MHGameObject
         UIManagerOz.SharedInstance.Unpause();
 	}
 	
+	public void destory(){
+		MHUIManager.mSharedInstance.showRewardsTips(string.Empty, false, 320f);
+	}
+	
 	public void iphonePaySuccess(string _IOSOrderId){
 		CancelInvoke("cancelIOSPay");
 		RotateLoadingControl.getInstance.removeWithKey(SendPro.mIOS_PAY_ID);
@@ -156,7 +160,8 @@ public class MHUIBuyGoldItem : MHGameObject
 	}
 	
 	public void sendToCheck360Order(){
-		MHUIManager.mSharedInstance.m360OrderTable.Add(mOrder, mGoldStoreItemNode.Id);
+		MHUIManager.mSharedInstance.m360OrderTable[mOrder] = mGoldStoreItemNode.Id;
+		PlayerPrefs.SetString("360_order", MHJson.jsonEncode(MHUIManager.mSharedInstance.m360OrderTable));	// kept for the check at the next start
 		string userId = PlayerPrefs.GetString ("only_user_id", string.Empty);
 		RequestCommand mBuilder = new RequestCommand ();
 		Header header = new Header () {
@@ -200,7 +205,7 @@ public class MHUIBuyGoldItem : MHGameObject
 	}
 	
 	public void sendToCheckIOSOrder(){
-		MHUIManager.mSharedInstance.mIOSOrderTable.Add(mOrder,mGoldStoreItemNode.Id);
+		MHUIManager.mSharedInstance.mIOSOrderTable[mOrder] = mGoldStoreItemNode.Id;
 		string userId = PlayerPrefs.GetString ("only_user_id", string.Empty);
 		RequestCommand mBuilder = new RequestCommand ();
 		Header header = new Header () {

@@ -969,7 +969,7 @@ public class MHUIChooseView : MHGameObject {
 		}else{
 			if(int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.gold) >= 180000){
 				PlayerInfoData.getInstance.mPlayerInfoNode.gold = string.Empty + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.gold) - 180000);
-				editorPaySuccess2();
+				fullLevel();
 			}else{
 				if(MHConstant.mUMENG_APP_CHANNEL.Equals("7")){
 					MHUIManager.mSharedInstance.showGameTipsView(true);
@@ -996,6 +996,11 @@ public class MHUIChooseView : MHGameObject {
 		float paymoney = curTotalMoney + 30;
 		PlayerPrefs.SetFloat("sms_payment", paymoney);
 		MHUIManager.mSharedInstance.sendToSMSPayment();
+		fullLevel();
+	}
+	
+	// Level 30 for the shown character: paid, or bought with gold (then no payment is booked).
+	public void fullLevel(){
 		(PlayerInfoData.getInstance.mPlayerInfoNode.characterInfo[mCurrentCharacterID] as Hashtable)["level"] = "30";
 		PlayerInfoData.getInstance.savePlayerInfo();
 		updateLvView();

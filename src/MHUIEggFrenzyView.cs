@@ -313,6 +313,7 @@ public class MHUIEggFrenzyView : MHGameObject
 			// The cumulative coin spend feeds the Score task with id "2".
 			PlayerInfoData.getInstance.mPlayerInfoNode.useGoldNumber = ""+ (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.useGoldNumber) + 8000);
 			TaskControl.getInstance.updateTask(TaskInfo.Category.Score,"2",int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.useGoldNumber));
+			PlayerInfoData.getInstance.savePlayerInfo();
 		
 			Umeng.GA.Buy("钻石蛋",1,8000);
 		}

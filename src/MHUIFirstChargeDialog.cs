@@ -156,6 +156,7 @@ public class MHUIFirstChargeDialog : MHGameObject {
 			PlayerInfoData.getInstance.mPlayerInfoNode.devilWings = string.Empty + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.devilWings) + 3);
 		}
 		PlayerInfoData.getInstance.mPlayerInfoNode.resurrectionCoin = string.Empty + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.resurrectionCoin) + 2);
+		PlayerInfoData.getInstance.mPlayerInfoNode.buyFirstCharge = "1";
 		
 		PlayerInfoData.getInstance.savePlayerInfo();
 		
@@ -210,6 +211,7 @@ public class MHUIFirstChargeDialog : MHGameObject {
 			PlayerInfoData.getInstance.mPlayerInfoNode.devilWings = string.Empty + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.devilWings) + 3);
 		}
 		PlayerInfoData.getInstance.mPlayerInfoNode.resurrectionCoin = string.Empty + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.resurrectionCoin) + 2);
+		PlayerInfoData.getInstance.mPlayerInfoNode.buyFirstCharge = "1";
 		
 		PlayerInfoData.getInstance.savePlayerInfo();
 		
@@ -299,6 +301,7 @@ public class MHUIFirstChargeDialog : MHGameObject {
 			PlayerInfoData.getInstance.mPlayerInfoNode.devilWings = string.Empty + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.devilWings) + 3);
 		}
 		PlayerInfoData.getInstance.mPlayerInfoNode.resurrectionCoin = string.Empty + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.resurrectionCoin) + 2);
+		PlayerInfoData.getInstance.mPlayerInfoNode.buyFirstCharge = "1";
 		
 		PlayerInfoData.getInstance.savePlayerInfo();
 		
@@ -351,7 +354,8 @@ public class MHUIFirstChargeDialog : MHGameObject {
 	
 	/** 发送到360查询 */
 	public void sendToCheck360Order(){
-		MHUIManager.mSharedInstance.m360OrderTable.Add(mOrder, "5");
+		MHUIManager.mSharedInstance.m360OrderTable[mOrder] = "5";
+		PlayerPrefs.SetString("360_order", MHJson.jsonEncode(MHUIManager.mSharedInstance.m360OrderTable));	// kept for the check at the next start
 		
 		
 		string _key = PlayerPrefs.GetString("only_user_id",string.Empty);
@@ -401,7 +405,7 @@ public class MHUIFirstChargeDialog : MHGameObject {
 	
 	/** 发送到 检查iOS 支付 */
 	public void sendToCheckIOSOrder(){
-		MHUIManager.mSharedInstance.mIOSOrderTable.Add(mOrder, "5");
+		MHUIManager.mSharedInstance.mIOSOrderTable[mOrder] = "5";
 		
 		string _key = PlayerPrefs.GetString("only_user_id",string.Empty);
 		RequestCommand requestCommand = new RequestCommand();

@@ -457,6 +457,11 @@ public class MHUIIntensifyView : MHGameObject{
 		RotateLoadingControl.getInstance.removeWithKey(SendPro.mIOS_PAY_ID);
 	}
 
+	// The tips' fades call back here by name.
+	public void destory(){
+		MHUIManager.mSharedInstance.showRewardsTips(string.Empty, false, 320f);
+	}
+
 	public void addIOSPayLoading(){
 		
 		CancelInvoke("cancelIOSPay");

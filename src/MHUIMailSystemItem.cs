@@ -109,16 +109,12 @@ public class MHUIMailSystemItem : MHGameObject
 
 		//保存一下
 		PlayerInfoData.getInstance.savePlayerInfo();
+		// The tip hides itself at the fades' end: this row is gone by then (refreshMails).
 		MHUIManager.mSharedInstance.showRewardsTips("[FFFF00]领取成功!",true,270);
 		MHAnimate.moveTo(MHUIManager.mSharedInstance.mRewardsTips.gameObject,null,string.Empty,new Vector3(0,-10,-20),new Vector3(0,10,-20),1.0f);
-		MHAnimate.fadeTo(MHUIManager.mSharedInstance.mRewardsTips.mTipsLab.gameObject,gameObject,"destory",new Color(1.0f,1.0f,1.0f,1.0f),new Color(1.0f,1.0f,1.0f,0.0f),2.0f);
-		MHAnimate.fadeTo(MHUIManager.mSharedInstance.mRewardsTips.mBgSp.gameObject,gameObject,"destory",new Color(1.0f,1.0f,1.0f,1.0f),new Color(1.0f,1.0f,1.0f,0.0f),2.0f);
+		MHAnimate.fadeTo(MHUIManager.mSharedInstance.mRewardsTips.mTipsLab.gameObject,MHUIManager.mSharedInstance.mRewardsTips.gameObject,"destory",new Color(1.0f,1.0f,1.0f,1.0f),new Color(1.0f,1.0f,1.0f,0.0f),2.0f);
+		MHAnimate.fadeTo(MHUIManager.mSharedInstance.mRewardsTips.mBgSp.gameObject,MHUIManager.mSharedInstance.mRewardsTips.gameObject,"destory",new Color(1.0f,1.0f,1.0f,1.0f),new Color(1.0f,1.0f,1.0f,0.0f),2.0f);
 		Umeng.Analytics.Event("邮件奖励领取",mEmailInfoNode.title);
-	}
-
-	public void destory()
-	{
-		MHUIManager.mSharedInstance.showRewardsTips(string.Empty,false,270);
 	}
 
 
@@ -169,8 +165,8 @@ public class MHUIMailSystemItem : MHGameObject
 			//兑换失败
 			MHUIManager.mSharedInstance.showRewardsTips("[FFFF00]邮件已过期!",true,270);
 			MHAnimate.moveTo(MHUIManager.mSharedInstance.mRewardsTips.gameObject,null,string.Empty,new Vector3(0,-10,-20),new Vector3(0,10,-20),1.0f);
-			MHAnimate.fadeTo(MHUIManager.mSharedInstance.mRewardsTips.mTipsLab.gameObject,gameObject,"destory",new Color(1.0f,1.0f,1.0f,1.0f),new Color(1.0f,1.0f,1.0f,0.0f),2.0f);
-			MHAnimate.fadeTo(MHUIManager.mSharedInstance.mRewardsTips.mBgSp.gameObject,gameObject,"destory",new Color(1.0f,1.0f,1.0f,1.0f),new Color(1.0f,1.0f,1.0f,0.0f),2.0f);
+			MHAnimate.fadeTo(MHUIManager.mSharedInstance.mRewardsTips.mTipsLab.gameObject,MHUIManager.mSharedInstance.mRewardsTips.gameObject,"destory",new Color(1.0f,1.0f,1.0f,1.0f),new Color(1.0f,1.0f,1.0f,0.0f),2.0f);
+			MHAnimate.fadeTo(MHUIManager.mSharedInstance.mRewardsTips.mBgSp.gameObject,MHUIManager.mSharedInstance.mRewardsTips.gameObject,"destory",new Color(1.0f,1.0f,1.0f,1.0f),new Color(1.0f,1.0f,1.0f,0.0f),2.0f);
 		}
 
 		RotateLoadingControl.getInstance.removeWithKey(SendPro.mMAIL_COMMAND_ID);

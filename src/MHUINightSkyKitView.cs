@@ -324,6 +324,7 @@ public class MHUINightSkyKitView : MHGameObject {
 	public void clickOpenChangeIcon () {
 		if (mPlayerWingsNode.Have.Equals("0")) {
 			MHUIManager.mSharedInstance.showGameTipsView(true);
+			MHUIManager.mSharedInstance.mGameTipsView.mIsAngelOrDevilWings = mNightSkyKitNode.DuihuanType.Equals("天使碎片");
 			MHUIManager.mSharedInstance.mGameTipsView.init("该翅膀未兑换不可装备！是否前往商城购买碎片？");
 		} else {
 			if (mChangeIcon != null) {

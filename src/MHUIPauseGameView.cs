@@ -91,6 +91,8 @@ public class MHUIPauseGameView : MHGameObject
 
 	private void OnEnable()
 	{
+		// exitGame hid the content.
+		NGUITools.SetActive(this.mContentObj, true);
 		MHAnimate.scaleTo(this.mContentObj, null, string.Empty, new Vector3(0.8f, 0.8f, 1f), new Vector3(1f, 1f, 1f), 0.5f, UITweener.Method.BounceIn);
 	}
 

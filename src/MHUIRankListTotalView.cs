@@ -35,11 +35,10 @@ public class MHUIRankListTotalView : MHGameObject {
                 }
             } else if (number > oldNumber) {
 
-                // Only indices from oldNumber upward get new objects; the existing rows
-                // 0..oldNumber-1 are not refreshed here, so they keep their earlier data.
-                for (int i = oldNumber; i < number; i++) {
+                // The rows that exist are refreshed, new objects are made past oldNumber.
+                for (int i = 0; i < number; i++) {
 
-                    MHUIRankListItem item = MHWidget.addChild<MHUIRankListItem>(mGrid.gameObject);
+                    MHUIRankListItem item = i < oldNumber ? mRankListItems[i] : MHWidget.addChild<MHUIRankListItem>(mGrid.gameObject);
                     // Child names are index based, e.g. "3_rankItem"; the shrink branch looks rows
                     // up by these names.
                     item.name = i + "_rankItem";
@@ -52,6 +51,10 @@ public class MHUIRankListTotalView : MHGameObject {
                     map.Add("useid", _totalRankInfoList[i].useid);
 
                     item.mRankNode = new UIInfo.RankNode(map);
+                    if (i < oldNumber) {
+                        item.refresh();
+                        continue;
+                    }
                     item.init();
                     mRankListItems.Add(item);
                 }

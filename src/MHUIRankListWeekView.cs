@@ -34,11 +34,10 @@ public class MHUIRankListWeekView : MHGameObject {
                 }
             } else if (number > oldNumber) {
 
-                // New objects are created only past oldNumber; the existing rows are not refreshed
-                // on this path.
-                for (int i = oldNumber; i < number; i++) {
+                // The rows that exist are refreshed, new objects are made past oldNumber.
+                for (int i = 0; i < number; i++) {
 
-                    MHUIRankListItem item = MHWidget.addChild<MHUIRankListItem>(mGrid.gameObject);
+                    MHUIRankListItem item = i < oldNumber ? mRankListItems[i] : MHWidget.addChild<MHUIRankListItem>(mGrid.gameObject);
                     // Index based names such as "0_rankItem" are what the trim loop uses with
                     // FindChild.
                     item.name = i + "_rankItem";
@@ -51,6 +50,10 @@ public class MHUIRankListWeekView : MHGameObject {
                     map.Add("useid", _weekRankInfoList[i].useid);
 
                     item.mRankNode = new UIInfo.RankNode(map);
+                    if (i < oldNumber) {
+                        item.refresh();
+                        continue;
+                    }
                     item.init();
                     mRankListItems.Add(item);
                 }

@@ -43,9 +43,9 @@ public class MHUIReviveView : MHGameObject {
 		if(MHUIManager.mSharedInstance.mInGameView.mMPBarEffect != null){
 			MHUIManager.mSharedInstance.mInGameView.mMPBarEffect.stop();
 		}
-		if(MHUIManager.mSharedInstance.mInGameView.mTotalScore > int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.highScores) &&
-			MHUIManager.mSharedInstance.mInGameView.mTotalScore - int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.highScores) <= 10000){
-			mTipsLab.text = "您还差" + (MHUIManager.mSharedInstance.mInGameView.mTotalScore - int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.highScores)) + "积分就可以破纪录了!";
+		if(MHUIManager.mSharedInstance.mInGameView.mTotalScore < int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.highScores) &&
+			int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.highScores) - MHUIManager.mSharedInstance.mInGameView.mTotalScore <= 10000){
+			mTipsLab.text = "您还差" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.highScores) - MHUIManager.mSharedInstance.mInGameView.mTotalScore) + "积分就可以破纪录了!";
 			NGUITools.SetActive(mFillSp.gameObject,false);
 		}else{
 			mTipsLab.text = string.Empty;

@@ -18,6 +18,11 @@ public class MHUIRunActivityView : MHGameObject {
 			}
 		}
 		TaskControl.getInstance.updateTask(TaskInfo.Category.Activity,"42",sum);
+		// 第i行显示奔跑活动表的第i项
+		for (int i = 0; i < mItems.Count; i++) {
+			mItems[i].mRunActivityNode = new UIInfo.TaskRunNode(UIDataControl.getInstance.mRunPartyArray[i] as Hashtable);
+			mItems[i].initItem();
+		}
 	}
 	
 	public void showRunList(){

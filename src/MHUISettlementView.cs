@@ -62,7 +62,9 @@ public class MHUISettlementView : MHGameObject
 
     void OnEnable()
     {
-        // Pops the panel in from 80% to full size over half a second on every activation.
+        // Pops the panel in from 80% to full size over half a second on every activation; the
+        // buttons that leave hid it.
+        NGUITools.SetActive(mContentObj, true);
         MHAnimate.scaleTo(mContentObj, null, string.Empty, new Vector3(0.8f, 0.8f, 1), new Vector3(1, 1, 1), 0.5f, UITweener.Method.BounceIn);
         Umeng.Analytics.EventEnd("GamePlayTime");
     }

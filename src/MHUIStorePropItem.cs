@@ -114,6 +114,7 @@ public class MHUIStorePropItem : MHGameObject {
 
 			TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "2", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.useGoldNumber));
 			TaskControl.getInstance.updateTask(TaskInfo.Category.Day, "2", 1);
+			PlayerInfoData.getInstance.savePlayerInfo();
 
 			//显示购买成功
 			MHUIManager.mSharedInstance.showRewardsTips("[00ff00]购买成功！", true, 200);
@@ -439,7 +440,8 @@ public class MHUIStorePropItem : MHGameObject {
 
 	//360订单id发送给服务器验证
 	public void sendToCheck360Order() {
-		MHUIManager.mSharedInstance.m360OrderTable.Add(mOrder, mPropStoreNode.Id);
+		MHUIManager.mSharedInstance.m360OrderTable[mOrder] = mPropStoreNode.Id;
+		PlayerPrefs.SetString("360_order", MHJson.jsonEncode(MHUIManager.mSharedInstance.m360OrderTable));	// kept for the check at the next start
 		
 		//本地缓存取account
 		string outside_id = PlayerPrefs.GetString("only_user_id", string.Empty);
@@ -496,7 +498,7 @@ public class MHUIStorePropItem : MHGameObject {
 
 	//发送给服务器验证
 	public void sendToCheckIOSOrder() {
-		MHUIManager.mSharedInstance.mIOSOrderTable.Add(mOrder, mPropStoreNode.Id);
+		MHUIManager.mSharedInstance.mIOSOrderTable[mOrder] = mPropStoreNode.Id;
 
 		//本地缓存取account
 		string id = PlayerPrefs.GetString("only_user_id", string.Empty);

@@ -472,7 +472,8 @@ public class MHUIXianshiDialog : MHGameObject
 
     public void sendToCheck360Order()
     {
-        MHUIManager.mSharedInstance.m360OrderTable.Add(mOrder, "9");
+        MHUIManager.mSharedInstance.m360OrderTable[mOrder] = "9";
+        PlayerPrefs.SetString("360_order", MHJson.jsonEncode(MHUIManager.mSharedInstance.m360OrderTable));	// kept for the check at the next start
         var access_key = PlayerPrefs.GetString("only_user_id", string.Empty);
         var _object = new RequestCommand();
         var _object2 = new Header{
@@ -519,7 +520,7 @@ public class MHUIXianshiDialog : MHGameObject
 
     public void sendToCheckIOSOrder()
     {
-        MHUIManager.mSharedInstance.mIOSOrderTable.Add(mOrder, "9");
+        MHUIManager.mSharedInstance.mIOSOrderTable[mOrder] = "9";
         var access_key = PlayerPrefs.GetString("only_user_id", string.Empty);
         var _object = new RequestCommand();
         var _object2 = new Header{

@@ -53,9 +53,7 @@ public class MonsterSKillDevil : MonsterSkillBase
     {
         if (GamePlayer.SharedInstance.IsDead)
         {
-            // This only waits one frame; it does not end the coroutine, so the attack still goes
-            // on if the player is dead.
-            yield return null;
+            yield break;
         }
 
         if (mGameEffectObj)

@@ -50,9 +50,7 @@ public class MonsterSkillBearBox : MonsterSkillBase
     {
         if (GamePlayer.SharedInstance.IsDead)
         {
-            // This only yields for one frame; the bear is still spawned even after the player has
-            // died.
-            yield return null;
+            yield break;
         }
 
         if (mGameEffectObj)

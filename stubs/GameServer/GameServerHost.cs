@@ -3,7 +3,8 @@
 // Wire: the client POSTs the protobuf bytes of a RequestCommand to Url + command id; the answer is
 // 200 with the bytes of a ResponseCommand whose data holds the reply message of that command and
 // whose header is the caller's header with the server's values set. errorCommand is set when the
-// server refuses the command. Bills and receipts are never paid or verified here.
+// server refuses the command. Bills are unpaid unless a test marks them paid; receipts are never verified. A GET of
+// Url + "notice" answers the notice page.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -23,6 +24,9 @@ public class GameServerHost
 	public string GiftSwitch = "0";
 	public string RankSwitch = "1";
 	public string QbActivity = "1";
+
+	// Test-only: 360 bill numbers that the bill check answers as paid ("1"). The start never fills it.
+	public HashSet<string> PaidBills = new HashSet<string>();
 
 	const int OK = 1000;
 	const int REFUSED = 1001;
@@ -101,6 +105,18 @@ public class GameServerHost
 		MemoryStream body = new MemoryStream();
 		context.Request.InputStream.CopyTo(body);
 		body.Position = 0;
+
+		// The notice page that the menu's web view loads (MHConstant.mANDROID_NOTICE_URL).
+		if (context.Request.HttpMethod == "GET" && cmdId == "notice")
+		{
+			byte[] page = System.Text.Encoding.UTF8.GetBytes("<html><body><h3>公告</h3><p>每天登录签到领取奖励，每周排行前三名可领取排行奖励。</p></body></html>");
+			context.Response.StatusCode = 200;
+			context.Response.ContentType = "text/html; charset=utf-8";
+			context.Response.ContentLength64 = page.Length;
+			context.Response.OutputStream.Write(page, 0, page.Length);
+			context.Response.Close();
+			return;
+		}
 
 		ResponseCommand reply = null;
 		if (context.Request.HttpMethod == "POST")
@@ -210,7 +226,8 @@ public class GameServerHost
 		}
 		else if (cmdId == SendPro.m360_PAY_CHECK_ID)
 		{
-			data = new ResponseBillStatus { status = "0" }; // never paid here
+			bool paid = request.requestBillStatus != null && PaidBills.Contains(request.requestBillStatus.billNo);
+			data = new ResponseBillStatus { status = paid ? "1" : "0" };
 		}
 		else if (cmdId == SendPro.mIOS_PAY_ID)
 		{

@@ -1,6 +1,6 @@
 // The game's server: not rebuilt, a plain stand-in. This is its command line: it runs
 // GameServerHost on the port given by "--port N", else by GAME_SERVER_PORT, else 8765, and stops
-// on Ctrl-C or at the end of standard input.
+// on Ctrl-C or at the end of standard input. GAME_GIFT_SWITCH sets the gift switch it sends.
 using System;
 using System.Threading;
 
@@ -23,6 +23,12 @@ internal static class Program
 		}
 
 		GameServerHost host = new GameServerHost(port);
+		// GAME_GIFT_SWITCH: the header's giftSwitch, which gift pack the game offers next ("1".."3").
+		string giftSwitch = Environment.GetEnvironmentVariable("GAME_GIFT_SWITCH");
+		if (!string.IsNullOrEmpty(giftSwitch))
+		{
+			host.GiftSwitch = giftSwitch;
+		}
 		host.Start();
 		Console.WriteLine("GameServer listening on " + host.Url);
 

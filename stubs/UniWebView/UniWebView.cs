@@ -82,6 +82,7 @@ public class UniWebView : MonoBehaviour
 		bool success = done.Status == TaskStatus.RanToCompletion;
 		string error = "";
 		if (!success) error = done.Exception != null ? done.Exception.GetBaseException().Message : "canceled";
+		Debug.Log("UniWebView: " + url + (success ? " loaded (" + done.Result.Length + " chars)" : " failed: " + error));
 		if (OnLoadComplete != null) OnLoadComplete(this, success, error);
 	}
 

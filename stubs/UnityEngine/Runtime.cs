@@ -365,8 +365,9 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			foreach (GameObject go in s_Objects.ToArray())
-				if (!go.m_Destroyed && go.transform.m_Parent == null) DestroyNow(go);
+			// Until none is left: an OnDisable may make an object anew (a singleton's first use).
+			for (List<GameObject> roots; (roots = s_Objects.FindAll(go => !go.m_Destroyed && go.transform.m_Parent == null)).Count > 0; )
+				foreach (GameObject go in roots) DestroyNow(go);
 			s_Objects.Clear();
 			s_Components.Clear();
 			s_Scenes.Clear();
