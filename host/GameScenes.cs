@@ -35,6 +35,9 @@ public static class GameScenes
 		Child(wings.gameObject, "RightArrowBtn", true);
 		MHUIIntensifyView weapon = View<MHUIIntensifyView>(ui, "mIntensifyView");
 		weapon.mWeaponParentObj = Child(weapon.gameObject, "mWeaponParentObj", true, typeof(Camera));
+		// The five skill checkboxes, named as onCheckboxClick tells them apart.
+		for (int i = 1; i <= 5; i++)
+			weapon.mCheckboxList.Add(Child(weapon.gameObject, "Checkbox" + i, true, typeof(UICheckbox)).GetComponent<UICheckbox>());
 		// The choose view's price sits on its buy button, the level-up figures on their panel.
 		MHUIChooseView choose = View<MHUIChooseView>(ui, "mChooseView");
 		choose.mBuyBtnObj = Child(choose.gameObject, "mBuyBtnObj", true);
@@ -89,17 +92,20 @@ public static class GameScenes
 	{
 		b.ListCount(typeof(MHUILoginView), "mBtnAni", 3);
 		b.ListCount(typeof(MHUIChooseView), "mCheckBoxList", 5);
-		foreach (string f in new[] { "mCheckboxList", "mLabelList", "mStars", "mSkillItems" })
+		foreach (string f in new[] { "mLabelList", "mStars", "mSkillItems" })
 			b.ListCount(typeof(MHUIIntensifyView), f, 5);
 		b.ListCount(typeof(MHUINightSkyKitChangeIcon), "mList", 5);
 		b.ListCount(typeof(MHUIGradeTipsDialog), "mScoreLabs", 6);
 		b.ListCount(typeof(MHUIGradeTipsDialog), "mItems", 6);
 	}
 
-	// The main menu, shown at load. Its gift-pack buttons are the rows of mLibaoBtns and animate by mBtn2Ani.
+	// The main menu, shown at load. Its gift-pack buttons are the rows of mLibaoBtns; they and the first-charge
+	// button animate by mBtn2Ani.
 	static void LoginView(GameObject ui)
 	{
 		MHUILoginView login = Child(ui, "mLoginView", true, typeof(MHUILoginView)).GetComponent<MHUILoginView>();
+		login.mFirstChargeBtn = Child(login.gameObject, "mFirstChargeBtn", true, typeof(MHButtonAnimate));
+		login.mBtn2Ani.Add(login.mFirstChargeBtn.GetComponent<MHButtonAnimate>());
 		login.mMoxianLibaoBtn = Child(login.gameObject, "mMoxianLibaoBtn", true, typeof(MHButtonAnimate));
 		login.mNewPlayerBtn = Child(login.gameObject, "mNewPlayerBtn", true, typeof(MHButtonAnimate));
 		login.mXianshiBtn = Child(login.gameObject, "mXianshiBtn", true, typeof(MHButtonAnimate));
@@ -200,7 +206,8 @@ public static class GameScenes
 
 		MHUIActivityView activity = View<MHUIActivityView>(ui, "mActivityView");
 		MHUIRunActivityView run = Child(activity.gameObject, "mRunActivityView", true, typeof(MHUIRunActivityView)).GetComponent<MHUIRunActivityView>();
-		run.mActivityObj = Child(run.gameObject, "mActivityObj", true);
+		// The run list is hidden until its tab (showRunList) shows it and fills the rows.
+		run.mActivityObj = Child(run.gameObject, "mActivityObj", false);
 		for (int i = 0; i < 5; i++)
 		{
 			MHUIRunActivityItem row = Child(run.mActivityObj, "mRunActivityItem" + i, true, typeof(MHUIRunActivityItem)).GetComponent<MHUIRunActivityItem>();
@@ -231,8 +238,8 @@ public static class GameScenes
 			monster.mMonsterAnimation.AddClip(new AnimationClip { name = clip, length = 1.5f }, clip);
 	}
 
-	// In MonsterSkillBase.MonsterSkillType order. The bomb skill has no slot of its own: it sits in ICE_WAVE (an empty
-	// class), so the conjure attack lays the bombs the runner throws back at the boss.
+	// In MonsterSkillBase.MonsterSkillType order. The bomb skill has no slot of its own: this scene puts it in ICE_WAVE
+	// (MonsterSkillIceWave is an empty class), so the conjure attack lays the bombs the runner throws back at the boss.
 	static readonly Type[] SkillTypes =
 	{
 		typeof(MonsterSkillFireball), typeof(MonsterSkillBomb), typeof(MonsterSkillRollingStones), typeof(MonsterSkillThunderbolt),

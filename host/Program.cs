@@ -1,7 +1,9 @@
 // The start of the game with no device: loads the first scene, runs frames, and turns each typed line into
 // what NGUI or the device would deliver, then prints the screen (the active views with their labels' text
 // and sprites' names) and the exceptions the game threw meanwhile.
-//   tap <object> <handler> [arg]   a tap: the handler sent to the named object (arg: an object's name or a string)
+//   tap <object> <handler> [arg]   a tap: the handler sent to the named shown object (arg: an object's name or a string);
+//                                  never one of the handlers that only the platform calls back
+//   type <object> <text>           the keyboard's text put into the named shown label, as an NGUI input does
 //   back                           the Android back key
 //   wait <seconds>                 time passing
 //   hit <name>                     the running player touching an object of that name
@@ -22,6 +24,11 @@ public static class Program
 
 	static int sExceptionsShown;
 
+	// The handlers that only the platform calls: the callbacks that src/ hands to UnityCallAndroid and the iOS
+	// side, the editor's pay, the channel and the Huawei bill check. No player can tap them.
+	static readonly string[] PlatformHandlers = { "androidPaySuccess", "iphonePaySuccess", "iphoneGiveAwards", "sendTo360Order",
+		"sendToCheck360Order", "sendToCheckIOSOrder", "editorPaySuccess", "setAppChannel", "checkHuaweiOrder" };
+
 	public static int Main()
 	{
 		GameScenes.Register();
@@ -30,22 +37,27 @@ public static class Program
 		PrintScreen();
 		string line;
 		while (!PlayerLoop.QuitRequested && (line = Console.ReadLine()) != null)
-		{
-			string[] w = line.Trim().Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
-			if (w.Length == 0 || w[0].StartsWith("#")) continue;
-			Console.WriteLine("> " + line.Trim());
-			float seconds = 1f;
-			if (w[0] == "tap" && w.Length >= 3) Tap(w[1], w[2], w.Length > 3 ? w[3] : null);
-			else if (w[0] == "back") Input.PressKey(KeyCode.Escape);
-			else if (w[0] == "wait" && w.Length == 2 && float.TryParse(w[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds)) { }
-			else if (w[0] == "hit" && w.Length == 2) Hit(w[1]);
-			else if (w[0] == "screen") seconds = 0f;
-			else { Console.WriteLine("? tap <object> <handler> [arg] | back | wait <seconds> | hit <name> | screen"); continue; }
-			Run(seconds);
-			PrintScreen();
-		}
+			Command(line);
 		if (PlayerLoop.QuitRequested) Console.WriteLine("(the game quit)");
 		return 0;
+	}
+
+	// One typed line: what it does, then the game time it lets pass and the screen.
+	public static void Command(string line)
+	{
+		string[] w = line.Trim().Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0 || w[0].StartsWith("#")) return;
+		Console.WriteLine("> " + line.Trim());
+		float seconds = 1f;
+		if (w[0] == "tap" && w.Length >= 3) Tap(w[1], w[2], w.Length > 3 ? w[3] : null);
+		else if (w[0] == "type" && w.Length >= 3) TypeText(w[1], string.Join(" ", w.Skip(2)));
+		else if (w[0] == "back") Input.PressKey(KeyCode.Escape);
+		else if (w[0] == "wait" && w.Length == 2 && float.TryParse(w[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds)) { }
+		else if (w[0] == "hit" && w.Length == 2) Hit(w[1]);
+		else if (w[0] == "screen") seconds = 0f;
+		else { Console.WriteLine("? tap <object> <handler> [arg] | type <object> <text> | back | wait <seconds> | hit <name> | screen"); return; }
+		Run(seconds);
+		PrintScreen();
 	}
 
 	static void Run(float seconds)
@@ -58,25 +70,35 @@ public static class Program
 		}
 	}
 
-	// The active scene object of that name, else an inactive one.
+	// The shown scene object of that name: a player touches only what is on the screen.
 	static GameObject Find(string name)
 	{
-		List<GameObject> all = PlayerLoop.SceneObjects.Where(o => o.name == name).ToList();
-		return all.FirstOrDefault(o => o.activeInHierarchy) ?? all.FirstOrDefault();
+		return PlayerLoop.SceneObjects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
 	}
 
 	static void Tap(string name, string handler, string arg)
 	{
+		if (PlatformHandlers.Any(handler.StartsWith)) { Console.WriteLine("! " + handler + " comes from the platform, not from a tap"); return; }
 		GameObject target = Find(name);
 		if (target == null) { Console.WriteLine("! no object " + name); return; }
 		if (arg == null) { target.SendMessage(handler); return; }
 		Type type = target.GetComponents(typeof(MonoBehaviour)).SelectMany(c => c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 			.Where(m => m.Name == handler && m.GetParameters().Length == 1).Select(m => m.GetParameters()[0].ParameterType).FirstOrDefault();
 		GameObject named = Find(arg);
+		if (named == null && type == typeof(GameObject)) { Console.WriteLine("! no object " + arg); return; }
 		object value = arg;
 		if (named != null && type != typeof(string)) value = named;
 		else if (type != null && type.IsPrimitive) value = Convert.ChangeType(arg, type);
 		target.SendMessage(handler, value);
+	}
+
+	// The keyboard's text in a shown label, as NGUI's input puts it there.
+	static void TypeText(string name, string text)
+	{
+		GameObject target = Find(name);
+		UILabel label = target != null ? target.GetComponent<UILabel>() : null;
+		if (label == null) { Console.WriteLine("! no label " + name); return; }
+		label.text = text;
 	}
 
 	// The engine's report of the runner entering a trigger: a scene object of that name with a collider,

@@ -262,14 +262,10 @@ public class MHUILoginView : MHGameObject {
 
 	/// <summary>
 	/// This cycles through every entry of mBtn2Ani. Gift buttons can be removed from this list at
-	/// runtime, so the wrap check uses the current Count instead of a fixed bound; once every pack
-	/// is bought the list is empty and nothing animates.
+	/// runtime, so the wrap check uses the current Count instead of a fixed bound.
 	/// </summary>
 	public void updateBtn2Ani( object _obj ) {
 		int count = this.mBtn2Ani.Count ;
-		if( count == 0 ) {
-			return ;
-		}
 		if( this.mAni2Index > (count-1) ) {
 			this.mAni2Index = 0 ;
 			this.mBtn2Ani[this.mAni2Index].begin() ;

@@ -27,4 +27,23 @@ public class HostTests
 			host.Stop();
 		}
 	}
+
+	// A pay callback typed as a tap is refused, as the platform alone calls it: the shop row grants nothing.
+	[Fact]
+	public void PayCallbackTypedAsATapIsRefusedAndGrantsNothing()
+	{
+		server::GameServerHost host = NetworkTests.StartMainScene();
+		try
+		{
+			Program.Command("tap mLoginView showShop");
+			Assert.True(MHUIManager.mSharedInstance.mShopView.gameObject.activeInHierarchy);
+			Program.Command("tap mGoldItems0 androidPaySuccess");
+			Assert.Equal("1000", PlayerInfoData.getInstance.mPlayerInfoNode.gold);
+			Assert.Empty(PlayerLoop.Exceptions);
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
 }
