@@ -701,7 +701,7 @@ public class MHUIChooseView : MHGameObject {
 	}
 	
 	public void sendToCheck360Order(){
-		MHUIManager.mSharedInstance.m360OrderTable.Add(mOrder, mCurrentCharacterID);
+		MHUIManager.mSharedInstance.m360OrderTable[mOrder] = mCurrentCharacterID;
 		UIInfo.CharacterInfoNode currentCharacterInfoNode = new UIInfo.CharacterInfoNode(UIDataControl.getInstance.mCharacterInfoTable[mCurrentCharacterID] as Hashtable);
 		UIInfo.CharacterPriceNode priceNode = new UIInfo.CharacterPriceNode(currentCharacterInfoNode.Price);
 		string tempAccessKey = PlayerPrefs.GetString("only_user_id", string.Empty);
@@ -1112,7 +1112,7 @@ public class MHUIChooseView : MHGameObject {
 	}
 	
 	public void sendToCheck360Order2(){
-		MHUIManager.mSharedInstance.m360OrderTable.Add(mOrder, "3016");
+		MHUIManager.mSharedInstance.m360OrderTable[mOrder] = "3016";
 		string tempAccessKey = PlayerPrefs.GetString("only_user_id", string.Empty);
 		RequestCommand requestCommand = new RequestCommand();
 		Header tempHeader = new Header();
@@ -1176,7 +1176,7 @@ public class MHUIChooseView : MHGameObject {
 	}
 	
 	public void sendToCheck360Order3(){
-		MHUIManager.mSharedInstance.m360OrderTable.Add(mOrder, "3016");
+		MHUIManager.mSharedInstance.m360OrderTable[mOrder] = "3016";
 		string tempAccessKey = PlayerPrefs.GetString("only_user_id", string.Empty);
 		RequestCommand requestCommand = new RequestCommand();
 		Header tempHeader = new Header();
@@ -1223,7 +1223,7 @@ public class MHUIChooseView : MHGameObject {
 	
 	//验证IOS订单
 	public void sendToCheckIOSOrder(){
-		MHUIManager.mSharedInstance.mIOSOrderTable.Add(mOrder, mCurrentCharacterID);
+		MHUIManager.mSharedInstance.mIOSOrderTable[mOrder] = mCurrentCharacterID;
 		string tempAccessKey = PlayerPrefs.GetString("only_user_id", string.Empty);
 		RequestCommand requestCommand = new RequestCommand();
 		Header tempHeader = new Header();
@@ -1271,7 +1271,7 @@ public class MHUIChooseView : MHGameObject {
 	}
 	
 	public void sendToCheckIOSOrder3(){
-		MHUIManager.mSharedInstance.mIOSOrderTable.Add(mOrder, "3016");
+		MHUIManager.mSharedInstance.mIOSOrderTable[mOrder] = "3016";
 		string tempAccessKey = PlayerPrefs.GetString("only_user_id", string.Empty);
 		RequestCommand requestCommand = new RequestCommand();
 		Header tempHeader = new Header();
@@ -1319,7 +1319,7 @@ public class MHUIChooseView : MHGameObject {
 	}
 	
 	public void sendToCheckIOSOrder2(){
-		MHUIManager.mSharedInstance.mIOSOrderTable.Add(mOrder, "10");
+		MHUIManager.mSharedInstance.mIOSOrderTable[mOrder] = "10";
 		string tempAccessKey = PlayerPrefs.GetString("only_user_id", string.Empty);
 		RequestCommand requestCommand = new RequestCommand();
 		Header tempHeader = new Header();

@@ -656,7 +656,7 @@ public class MHUIIntensifyView : MHGameObject{
 
 	
 	public void sendToCheck360Order() {
-		MHUIManager.mSharedInstance.m360OrderTable.Add(mOrder, "3");
+		MHUIManager.mSharedInstance.m360OrderTable[mOrder] = "3";
 		string _userId = PlayerPrefs.GetString("only_user_id", string.Empty);
 		RequestCommand _request = new RequestCommand();
 		Header _header = new Header();
@@ -701,7 +701,7 @@ public class MHUIIntensifyView : MHGameObject{
 
 
 	public void sendToCheckIOSOrder() {
-		MHUIManager.mSharedInstance.mIOSOrderTable.Add(mOrder, "3");
+		MHUIManager.mSharedInstance.mIOSOrderTable[mOrder] = "3";
 		string _userId = PlayerPrefs.GetString("only_user_id", string.Empty);
 		RequestCommand _request = new RequestCommand();
 		Header _header = new Header();

@@ -737,7 +737,7 @@ public class MHUILuckTurnTableView : MHGameObject {
 	
 	/** = 发送检查订单号 = **/
 	public void sendToCheck360Order() {
-		MHUIManager.mSharedInstance.m360OrderTable.Add(mOrder, mPayId);
+		MHUIManager.mSharedInstance.m360OrderTable[mOrder] = mPayId;
 		
 		string msg = PlayerPrefs.GetString("only_user_id", string.Empty); //用户名称
 		RequestCommand requestCommand = new RequestCommand(); //请求

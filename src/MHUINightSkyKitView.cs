@@ -438,9 +438,9 @@ public class MHUINightSkyKitView : MHGameObject {
 
 	public void sendToCheck360Order () {
 		if (mNightSkyKitNode.DuihuanType.Equals("天使碎片")) {
-			MHUIManager.mSharedInstance.m360OrderTable.Add(mOrder, mGoldStoreItemNode.Id);
+			MHUIManager.mSharedInstance.m360OrderTable[mOrder] = mGoldStoreItemNode.Id;
 		} else {
-			MHUIManager.mSharedInstance.m360OrderTable.Add(mOrder, mPropStoreNode.Id);
+			MHUIManager.mSharedInstance.m360OrderTable[mOrder] = mPropStoreNode.Id;
 		}
 
 		string accessKey = PlayerPrefs.GetString("only_user_id", string.Empty);
@@ -582,7 +582,7 @@ public class MHUINightSkyKitView : MHGameObject {
 	}
 	
 	public void sendToCheck360Order2 () {
-		MHUIManager.mSharedInstance.m360OrderTable.Add(mOrder, mPropStoreNode.Id);
+		MHUIManager.mSharedInstance.m360OrderTable[mOrder] = mPropStoreNode.Id;
 
 		string accessKey = PlayerPrefs.GetString("only_user_id", string.Empty);
 		

@@ -267,7 +267,7 @@ public class MHUIReviveView : MHGameObject {
 	
 	//发送查询360订单充值是否成功
 	public void sendToCheck360Order(){
-		MHUIManager.mSharedInstance.m360OrderTable.Add(mOrder,"0");
+		MHUIManager.mSharedInstance.m360OrderTable[mOrder] = "0";
 		string userId = PlayerPrefs.GetString("only_user_id",string.Empty);
 		com.cysato.game.balala3d.protoc.RequestCommand _command = new com.cysato.game.balala3d.protoc.RequestCommand();
 		com.cysato.game.balala3d.protoc.Header header = new com.cysato.game.balala3d.protoc.Header();
