@@ -117,6 +117,11 @@ public class MHUIMailSystemItem : MHGameObject
 		Umeng.Analytics.Event("邮件奖励领取",mEmailInfoNode.title);
 	}
 
+	public void destory()
+	{
+		MHUIManager.mSharedInstance.showRewardsTips(string.Empty,false,270);
+	}
+
 
 	public void sendToMailCommand()
 	{
