@@ -200,7 +200,6 @@ public class GoldConfigurationShow : MHGameObject
 	//发送订单至360检查
 	public void sendToCheck360Order() {
 		MHUIManager.mSharedInstance.m360OrderTable[mOrder] = mGoldStoreItemNode.Id;
-		PlayerPrefs.SetString("360_order", MHJson.jsonEncode(MHUIManager.mSharedInstance.m360OrderTable));	// kept for the check at the next start
 		string useId = PlayerPrefs.GetString("only_user_id", string.Empty);
 		RequestCommand requestCMD = new RequestCommand();
 		Header header = new Header{

@@ -480,7 +480,6 @@ public class MHMoxianLibaoDialog : MHGameObject
     public void sendToCheck360Order()
     {
         MHUIManager.mSharedInstance.m360OrderTable[this.mOrder] = "6";
-        PlayerPrefs.SetString("360_order", MHJson.jsonEncode(MHUIManager.mSharedInstance.m360OrderTable));	// kept for the check at the next start
         string userId = PlayerPrefs.GetString("only_user_id", string.Empty);
         RequestCommand requestCommand = new RequestCommand();
         Header header = new Header

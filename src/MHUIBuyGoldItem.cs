@@ -161,7 +161,6 @@ public class MHUIBuyGoldItem : MHGameObject
 	
 	public void sendToCheck360Order(){
 		MHUIManager.mSharedInstance.m360OrderTable[mOrder] = mGoldStoreItemNode.Id;
-		PlayerPrefs.SetString("360_order", MHJson.jsonEncode(MHUIManager.mSharedInstance.m360OrderTable));	// kept for the check at the next start
 		string userId = PlayerPrefs.GetString ("only_user_id", string.Empty);
 		RequestCommand mBuilder = new RequestCommand ();
 		Header header = new Header () {

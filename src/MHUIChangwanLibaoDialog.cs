@@ -430,7 +430,6 @@ public class MHUIChangwanLibaoDialog : MonoBehaviour
     public void sendToCheck360Order()
     {
         MHUIManager.mSharedInstance.m360OrderTable[mOrder] = ("7");
-        PlayerPrefs.SetString("360_order", MHJson.jsonEncode(MHUIManager.mSharedInstance.m360OrderTable));	// kept for the check at the next start
         string _string = PlayerPrefs.GetString("only_user_id", string.Empty);
         RequestCommand _command = new RequestCommand();
         Header _header = new Header

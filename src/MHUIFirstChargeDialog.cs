@@ -355,7 +355,6 @@ public class MHUIFirstChargeDialog : MHGameObject {
 	/** 发送到360查询 */
 	public void sendToCheck360Order(){
 		MHUIManager.mSharedInstance.m360OrderTable[mOrder] = "5";
-		PlayerPrefs.SetString("360_order", MHJson.jsonEncode(MHUIManager.mSharedInstance.m360OrderTable));	// kept for the check at the next start
 		
 		
 		string _key = PlayerPrefs.GetString("only_user_id",string.Empty);

@@ -340,7 +340,6 @@ public class MHUINewPlayerDialog : MHGameObject
     public void sendToCheck360Order()
     {
         MHUIManager.mSharedInstance.m360OrderTable[mOrder] = "8";
-        PlayerPrefs.SetString("360_order", MHJson.jsonEncode(MHUIManager.mSharedInstance.m360OrderTable));	// kept for the check at the next start
 
         string acce_key = PlayerPrefs.GetString("only_user_id", string.Empty);
 

@@ -441,7 +441,6 @@ public class MHUIStorePropItem : MHGameObject {
 	//360订单id发送给服务器验证
 	public void sendToCheck360Order() {
 		MHUIManager.mSharedInstance.m360OrderTable[mOrder] = mPropStoreNode.Id;
-		PlayerPrefs.SetString("360_order", MHJson.jsonEncode(MHUIManager.mSharedInstance.m360OrderTable));	// kept for the check at the next start
 		
 		//本地缓存取account
 		string outside_id = PlayerPrefs.GetString("only_user_id", string.Empty);

@@ -473,7 +473,6 @@ public class MHUIXianshiDialog : MHGameObject
     public void sendToCheck360Order()
     {
         MHUIManager.mSharedInstance.m360OrderTable[mOrder] = "9";
-        PlayerPrefs.SetString("360_order", MHJson.jsonEncode(MHUIManager.mSharedInstance.m360OrderTable));	// kept for the check at the next start
         var access_key = PlayerPrefs.GetString("only_user_id", string.Empty);
         var _object = new RequestCommand();
         var _object2 = new Header{

@@ -152,7 +152,7 @@ public class ShopTests
 
 	// Job 11: a pack opens from the menu with the close button of giftSwitch "0"; on the 360 channel its buy
 	// gets a bill from the server, pays through do360Pay and checks the bill: unpaid, nothing is granted and
-	// the bill is kept for the check at the next start.
+	// the bill stays pending.
 	[Fact]
 	public void GiftPackOn360RunsTheBillChainGrantsNothingAndKeepsTheBill()
 	{
@@ -169,7 +169,6 @@ public class ShopTests
 			Tap(pack, "buyFirstCharge");
 			PlayerLoop.RunSeconds(1f);
 			Assert.Single(UI.m360OrderTable);
-			Assert.Contains("\"5\"", PlayerPrefs.GetString("360_order"));
 			Assert.Equal("1000", Player.gold);
 			Assert.Equal("0", Player.buyFirstCharge);
 			Assert.True(pack.gameObject.activeSelf);
