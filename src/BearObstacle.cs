@@ -5,12 +5,8 @@ using UnityEngine;
 /// </summary>
 public class BearObstacle : MonoBehaviour
 {
-	[HideInInspector]
-	public bool mIsAwake;
-
 	public void OnPlayerEnteredPreviousTrackPiece()
 	{
-		mIsAwake = true;
 		if (animation != null)
 		{
 			animation.Play();

@@ -5,12 +5,8 @@ using UnityEngine;
 /// </summary>
 public class DevilLandObstacle : MonoBehaviour
 {
-	[HideInInspector]
-	public bool mIsLanded;
-
 	public void OnPlayerEnteredTrackPiece()
 	{
-		mIsLanded = true;
 		if (animation != null)
 		{
 			animation.Play();

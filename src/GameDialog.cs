@@ -5,7 +5,4 @@ using UnityEngine;
 /// </summary>
 public class GameDialog : MHGameObject
 {
-	public void close(){
-		MHUIManager.mSharedInstance.showGameDialog(false);
-	}
 }

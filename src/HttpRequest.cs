@@ -40,11 +40,6 @@ public abstract class HttpRequest
 		mFlag = _flag;
 	}
 
-	public string cmdId
-	{
-		get { return mCmdId; }
-	}
-
 	/// <summary>
 	/// Resends: the SendEvent builds the request anew and queues it (the network error view's retry).
 	/// </summary>

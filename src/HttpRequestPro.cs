@@ -9,13 +9,9 @@ using com.cysato.game.balala3d.protoc;
 /// </summary>
 public class HttpRequestPro<TReq, TResp> : HttpRequest
 {
-	// The request as sent, decoded from its own bytes by the caller.
-	public TReq mRequest;
-
 	public HttpRequestPro(byte[] _data, MonoBehaviour _owner, SendEvent _sendEvent, ReceiveEvent _receiveEvent, string _url, string _cmdId, bool _flag, TReq _request)
 		: base(_data, _owner, _sendEvent, _receiveEvent, _url, _cmdId, _flag)
 	{
-		mRequest = _request;
 	}
 
 	protected override void handleReply(byte[] _body)

@@ -129,18 +129,4 @@ public class MHUITaskView : MHGameObject
 		MHUIManager.mSharedInstance.showTaskView(false);
 		MHUIManager.mSharedInstance.showLoginView(true);
 	}
-
-	// The shop's back returns here (state TaskView, points tab).
-	public void showShopView(){
-		MHUIManager.mSharedInstance.mUISelectState = MHUIManager.UISelectState.TaskView;
-		MHUIManager.mSharedInstance.showCutscenesView(true, gameObject, "openShopView");
-	}
-
-	public void openShopView(){
-		MHUIManager.mSharedInstance.showTaskView(false);
-		MHUIManager.mSharedInstance.showShopView(true);
-		MHUIManager.mSharedInstance.mShopView.showGoldView();
-		MHUIManager.mSharedInstance.mShopView.InitShowGold();
-		MHUIManager.mSharedInstance.showCutscenesView(false, null, string.Empty);
-	}
 }

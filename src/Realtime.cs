@@ -10,10 +10,4 @@ public class Realtime
 	{
 		get { return Time.unscaledDeltaTime; }
 	}
-
-	// Unscaled seconds since the start.
-	public static float time
-	{
-		get { return Time.realtimeSinceStartup; }
-	}
 }

@@ -39,8 +39,6 @@ public class TaskFactory
 		if (integralTask != null)
 		{
 			TaskScoreInfo info = new TaskScoreInfo();
-			info.mCategory = TaskInfo.Category.Score;
-			info.mId = integralTask["Id"].ToString();
 			info.TaskState = integralTask["Task"] as ArrayList;
 			MHTask task = new MHTask();
 			task.mTaskInfo = info;

@@ -1,7 +1,7 @@
 using System.Collections;
 
 /// <summary>
-/// One task of the player: its category and its id. The categories match the tables of the
+/// One task of the player. The categories match the tables of the
 /// player info: Day = everydayTask, Score = integralTask, Achievement = achieveTask,
 /// Activity = activity.
 /// </summary>
@@ -30,7 +30,4 @@ public class TaskInfo
 		public const string twenty_sixType = "26";	// 单局距离
 		public const string thirty_fourType = "34";	// 单局金币
 	}
-
-	public Category mCategory;
-	public string mId;
 }
