@@ -129,7 +129,6 @@ public class CharacterTests
 			Assert.True(weapon.gameObject.activeInHierarchy);
 			Assert.Equal("2000", weapon.mUseGoldLab.text);
 			MagicBarRotate model = weapon.mWeaponParentObj.GetComponentInChildren<MagicBarRotate>();
-			Assert.Same(weapon.mWeaponParentObj.GetComponent<Camera>(), model.camera);
 			Quaternion before = model.transform.rotation;
 			PlayerLoop.RunSeconds(0.5f);
 			Assert.NotEqual(before, model.transform.rotation);

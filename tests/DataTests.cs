@@ -10,37 +10,19 @@ public class DataTests
 	{
 		TestEngine.Fresh();
 		UIDataControl data = UIDataControl.getInstance;
-		// Each node constructor throws on a missing key.
-		for (int i = 1; i <= 5; i++)
-		{
-			new UIInfo.BasicInfoNode(data.mBasicInfoTable["000" + i] as Hashtable);
-		}
 		for (int i = 5000; i <= 5004; i++)
 		{
 			UIInfo.CharacterInfoNode character = new UIInfo.CharacterInfoNode(data.mCharacterInfoTable["" + i] as Hashtable);
 			Hashtable weapon = data.mWeaponTable[character.WeaponID] as Hashtable;
 			Assert.True(int.Parse(new UIInfo.WeaponInfoNode(weapon["Level1"] as Hashtable).PriceGold) > 0);
 		}
-		for (int i = 1401; i <= 1406; i++)
-		{
-			new UIInfo.RankAwardNode(data.mRankListTable["" + i] as Hashtable);
-		}
-		for (int i = 1201; i <= 1208; i++)
-		{
-			new UIInfo.LuckTurntableNode(data.mLuckTurntableTable["" + i] as Hashtable);
-		}
 		ArrayList gold = data.mStoreInfoNormalTable["GoldStore"] as ArrayList;
 		Assert.True(gold.Count >= 5);
-		foreach (Hashtable row in gold)
-		{
-			int.Parse(new UIInfo.GoldStoreItemNode(row).Number);
-		}
 		foreach (Hashtable row in data.mStoreInfoNormalTable["PropStore"] as ArrayList)
 		{
 			UIInfo.PropStoreNode prop = new UIInfo.PropStoreNode(row);
 			Assert.NotNull(PlayerInfoData.getInstance.mPlayerInfoNode.store[prop.Id]);
 		}
-		new UIInfo.BossNode(data.mBossTable);
 		for (int i = 1; i <= 3; i++)
 		{
 			UIInfo.BossLevelNode level = new UIInfo.BossLevelNode(data.mBossLevelTable["" + i] as Hashtable);

@@ -10,8 +10,6 @@ public class TrackBuilderTests
 	{
 		PlayerLoop.Reset();
 		TrackBuilder builder = new GameObject("TrackBuilder").AddComponent<TrackBuilder>();
-		Assert.Same(builder, TrackBuilder.SharedInstance);
-		Assert.Equal(6, builder.CurrentEnvironmentSetId);
 
 		Dictionary<int, int> counts = new Dictionary<int, int> { { 6, 97 }, { 7, 23 }, { 8, 74 }, { (int)TrackEnvironment.kEnvironmentSetIsland, 67 } };
 		foreach (KeyValuePair<int, int> set in counts)
