@@ -89,6 +89,7 @@ public class NetworkTests
 			server::GameServerHost host = StartMainSceneKeepingPrefs();
 			PlayerLoop.RunSeconds(2f);
 			host.Stop();
+			Assert.Equal(new[] { "B1" }, host.CheckedBills);
 		}
 		finally
 		{

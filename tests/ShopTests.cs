@@ -24,8 +24,8 @@ public class ShopTests
 		return null;
 	}
 
-	// Job 10: the menu's shop button opens the gold tab, a buy asks the SDK and grants nothing unpaid,
-	// the prop tab lists PropStore, and back returns to the menu that opened it.
+	// Job 10: the menu's shop button opens the gold tab, a buy asks the SDK and grants nothing unpaid and
+	// the row's gold paid, the prop tab lists PropStore, and back returns to the menu that opened it.
 	[Fact]
 	public void ShopFromTheMenuListsBothTabsBuysUnpaidAndGoesBack()
 	{
@@ -44,6 +44,11 @@ public class ShopTests
 			Tap(row, "buyGold");
 			Assert.Equal("1000", Player.gold);
 			Assert.Equal("1000", shop.mGoldNum.text);
+			AndroidActivity.PaySucceeds = true;
+			Tap(row, "buyGold");
+			AndroidActivity.PaySucceeds = false;
+			Assert.Equal("181000", Player.gold);
+			Assert.Equal("181000", shop.mGoldNum.text);
 
 			shop.showPropView();
 			Assert.False(shop.mGoldView.activeSelf);
@@ -58,6 +63,7 @@ public class ShopTests
 		}
 		finally
 		{
+			AndroidActivity.PaySucceeds = false;
 			host.Stop();
 		}
 	}
@@ -276,7 +282,7 @@ public class ShopTests
 	}
 
 	// Job 13: short of gold for a pre-run prop, the game pauses and offers two GoldStore rows; a buy grants
-	// nothing unpaid, and closing unpauses.
+	// nothing unpaid, and closing unpauses; offered again, a paid buy grants the row's gold.
 	[Fact]
 	public void BuyGoldBeforeARunOffersTwoRowsBuysUnpaidAndCloseUnpauses()
 	{
@@ -302,10 +308,17 @@ public class ShopTests
 			Assert.False(dialog.gameObject.activeSelf);
 			Assert.False(GameController.SharedInstance.IsPaused);
 			Assert.Equal(1f, Time.timeScale);
+
+			UI.mUsePropView.mPropList[0].useProp();
+			AndroidActivity.PaySucceeds = true;
+			Tap(dialog.mItems[0], "buyGold");
+			AndroidActivity.PaySucceeds = false;
+			Assert.Equal("25000", Player.gold);
 			Assert.Empty(PlayerLoop.Exceptions);
 		}
 		finally
 		{
+			AndroidActivity.PaySucceeds = false;
 			host.Stop();
 		}
 	}

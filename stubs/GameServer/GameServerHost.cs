@@ -28,6 +28,9 @@ public class GameServerHost
 	// Test-only: 360 bill numbers that the bill check answers as paid ("1"). The start never fills it.
 	public HashSet<string> PaidBills = new HashSet<string>();
 
+	// Test-only: the bill numbers that the bill check was asked about, in order.
+	public List<string> CheckedBills = new List<string>();
+
 	const int OK = 1000;
 	const int REFUSED = 1001;
 	const int RANK_ROWS = 50;
@@ -226,6 +229,10 @@ public class GameServerHost
 		}
 		else if (cmdId == SendPro.m360_PAY_CHECK_ID)
 		{
+			if (request.requestBillStatus != null)
+			{
+				CheckedBills.Add(request.requestBillStatus.billNo);
+			}
 			bool paid = request.requestBillStatus != null && PaidBills.Contains(request.requestBillStatus.billNo);
 			data = new ResponseBillStatus { status = paid ? "1" : "0" };
 		}
