@@ -3,8 +3,8 @@
 // Wire: the client POSTs the protobuf bytes of a RequestCommand to Url + command id; the answer is
 // 200 with the bytes of a ResponseCommand whose data holds the reply message of that command and
 // whose header is the caller's header with the server's values set. errorCommand is set when the
-// server refuses the command. Bills are unpaid unless a test marks them paid; receipts are never verified. A GET of
-// Url + "notice" answers the notice page.
+// server refuses the command. 360 bills are unpaid unless a test marks them paid; the iOS receipt check always
+// refuses (code 2001), as the billing stand-in answers unpaid. A GET of Url + "notice" answers the notice page.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -214,17 +214,16 @@ public class GameServerHost
 		}
 		else if (cmdId == SendPro.mSTATISTICS_PAY_ID)
 		{
-			data = PayReport(player, request.requestSMSPayment);
+			data = PayReport(request.requestSMSPayment);
 		}
 		else if (cmdId == SendPro.mGET_QQ_NUM)
 		{
-			data = QQ(player, request.requestQQ);
+			data = QQ(request.requestQQ);
 		}
 		else if (cmdId == SendPro.m360_PAY_ID)
 		{
 			mLastBill++;
 			string bill = "Q" + now.ToString("yyyyMMddHHmmss") + mLastBill.ToString("D4");
-			player.Bills.Add(bill);
 			data = new ResponseQihooBillNo { qihooBillNo = bill };
 		}
 		else if (cmdId == SendPro.m360_PAY_CHECK_ID)
@@ -550,24 +549,22 @@ public class GameServerHost
 		return new ResponseLotteryCd { cd_times = EggCooldown(player, now) };
 	}
 
-	ResponseSMSPayment PayReport(ServerPlayer player, RequestSMSPayment asked)
+	ResponseSMSPayment PayReport(RequestSMSPayment asked)
 	{
 		double price;
 		if (asked != null && double.TryParse(asked.price, NumberStyles.Float, CultureInfo.InvariantCulture, out price) && price > 0)
 		{
-			player.Paid += price;
 			return new ResponseSMSPayment { resultCode = Code(OK, "") };
 		}
 		return new ResponseSMSPayment { resultCode = Code(REFUSED, "金额无效") };
 	}
 
 	// A QQ number is 5 to 11 digits.
-	ResponseQQ QQ(ServerPlayer player, RequestQQ asked)
+	ResponseQQ QQ(RequestQQ asked)
 	{
 		string qq = asked != null ? asked.qq.Trim() : "";
 		if (qq.Length >= 5 && qq.Length <= 11 && qq.All(c => c >= '0' && c <= '9'))
 		{
-			player.QQ = qq;
 			return new ResponseQQ { resultCode = Code(OK, "提交成功") };
 		}
 		return new ResponseQQ { resultCode = Code(REFUSED, "请输入正确的QQ号！") };

@@ -34,9 +34,4 @@ internal class ServerPlayer
 
 	// The free jewel egg is free again from this time on.
 	public DateTime FreeEggAt = DateTime.MinValue;
-
-	// Payment reports, QQ number and 360 bills handed out.
-	public double Paid;
-	public string QQ = "";
-	public List<string> Bills = new List<string>();
 }

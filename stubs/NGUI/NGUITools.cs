@@ -17,13 +17,6 @@ public static class NGUITools
 		return go;
 	}
 
-	public static GameObject AddChild(GameObject parent, GameObject prefab)
-	{
-		GameObject go = Object.Instantiate(prefab);
-		Attach(go, parent);
-		return go;
-	}
-
 	public static T AddChild<T>(GameObject parent) where T : Component
 	{
 		GameObject go = AddChild(parent);

@@ -17,19 +17,6 @@ public class TweenPosition : UITweener
 	{
 		position = from * (1f - factor) + to * factor;
 	}
-
-	public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
-	{
-		TweenPosition comp = UITweener.Begin<TweenPosition>(go, duration);
-		comp.from = comp.position;
-		comp.to = pos;
-		if (duration <= 0f)
-		{
-			comp.Sample(1f, true);
-			comp.enabled = false;
-		}
-		return comp;
-	}
 }
 
 public class TweenScale : UITweener
@@ -47,19 +34,6 @@ public class TweenScale : UITweener
 	{
 		scale = from * (1f - factor) + to * factor;
 	}
-
-	public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
-	{
-		TweenScale comp = UITweener.Begin<TweenScale>(go, duration);
-		comp.from = comp.scale;
-		comp.to = scale;
-		if (duration <= 0f)
-		{
-			comp.Sample(1f, true);
-			comp.enabled = false;
-		}
-		return comp;
-	}
 }
 
 // Turns through the Euler angles between from and to, so a turn of more than 360 degrees spins all the way.
@@ -71,19 +45,6 @@ public class TweenRotation : UITweener
 	protected override void OnUpdate(float factor, bool isFinished)
 	{
 		transform.localEulerAngles = from * (1f - factor) + to * factor;
-	}
-
-	public static TweenRotation Begin(GameObject go, float duration, Quaternion rot)
-	{
-		TweenRotation comp = UITweener.Begin<TweenRotation>(go, duration);
-		comp.from = comp.transform.localEulerAngles;
-		comp.to = rot.eulerAngles;
-		if (duration <= 0f)
-		{
-			comp.Sample(1f, true);
-			comp.enabled = false;
-		}
-		return comp;
 	}
 }
 
@@ -110,19 +71,6 @@ public class TweenAlpha : UITweener
 	{
 		alpha = Mathf.Lerp(from, to, factor);
 	}
-
-	public static TweenAlpha Begin(GameObject go, float duration, float alpha)
-	{
-		TweenAlpha comp = UITweener.Begin<TweenAlpha>(go, duration);
-		comp.from = comp.alpha;
-		comp.to = alpha;
-		if (duration <= 0f)
-		{
-			comp.Sample(1f, true);
-			comp.enabled = false;
-		}
-		return comp;
-	}
 }
 
 public class TweenColor : UITweener
@@ -147,18 +95,5 @@ public class TweenColor : UITweener
 	protected override void OnUpdate(float factor, bool isFinished)
 	{
 		color = Color.Lerp(from, to, factor);
-	}
-
-	public static TweenColor Begin(GameObject go, float duration, Color color)
-	{
-		TweenColor comp = UITweener.Begin<TweenColor>(go, duration);
-		comp.from = comp.color;
-		comp.to = color;
-		if (duration <= 0f)
-		{
-			comp.Sample(1f, true);
-			comp.enabled = false;
-		}
-		return comp;
 	}
 }

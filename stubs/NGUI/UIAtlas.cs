@@ -1,11 +1,7 @@
-// Stand-in for NGUI 2.x (UI library): UIAtlas and UIFont, the sprite sheet and the bitmap font that widgets
-// point at. With no art they carry nothing but their object.
+// Stand-in for NGUI 2.x (UI library): UIAtlas, the sprite sheet that sprites point at. With no art it carries
+// nothing but its object.
 using UnityEngine;
 
 public class UIAtlas : MonoBehaviour
-{
-}
-
-public class UIFont : MonoBehaviour
 {
 }

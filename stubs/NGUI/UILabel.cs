@@ -1,12 +1,9 @@
-// Stand-in for NGUI 2.x (UI library): UILabel, a text widget. It holds its text, font and line width, and
-// measures its text width (getLabWidth, which the game calls) with one text size per character.
+// Stand-in for NGUI 2.x (UI library): UILabel, a text widget. It holds its text and measures its text width
+// (getLabWidth, which the game calls) with one text size per character.
 using UnityEngine;
 
 public class UILabel : UIWidget
 {
-	public UIFont font;
-	public int lineWidth;
-
 	string mText = "";
 
 	public string text

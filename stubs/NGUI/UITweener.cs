@@ -1,7 +1,7 @@
 // Stand-in for NGUI 2.x (UI library): UITweener, the base of the tweens. Each frame (scaled time, or unscaled
 // when ignoreTimeScale, the default) it moves its factor from 0 to 1 over `duration` (after `delay`), shaped
 // by `method` and repeated by `style`, and hands the shaped value to the tween, which applies it. A Once tween
-// that ends switches itself off, fires onFinished and sends callWhenFinished by name to eventReceiver.
+// that ends switches itself off and sends callWhenFinished by name to eventReceiver.
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
@@ -23,8 +23,6 @@ public abstract class UITweener : MonoBehaviour
 		PingPong,
 	}
 
-	public delegate void OnFinished(UITweener tween);
-
 	public Method method = Method.Linear;
 	public Style style = Style.Once;
 	public bool ignoreTimeScale = true;
@@ -32,15 +30,11 @@ public abstract class UITweener : MonoBehaviour
 	public float duration = 1f;
 	public GameObject eventReceiver;
 	public string callWhenFinished;
-	public OnFinished onFinished;
 
 	float mFactor;
 	float mDirection = 1f;     // +1 plays forward, -1 plays back
 	bool mStarted;
 	float mWaited;             // time spent so far in the delay
-
-	// How far the tween has come, 0 to 1, before shaping.
-	public float factor { get { return mFactor; } }
 
 	void Update()
 	{
@@ -84,7 +78,6 @@ public abstract class UITweener : MonoBehaviour
 			mFactor = Mathf.Clamp01(mFactor);
 			Sample(mFactor, true);
 			enabled = false;
-			if (onFinished != null) onFinished(this);
 			if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
 				eventReceiver.SendMessage(callWhenFinished, this, SendMessageOptions.DontRequireReceiver);
 		}
@@ -131,14 +124,6 @@ public abstract class UITweener : MonoBehaviour
 		enabled = true;
 	}
 
-	// Goes back to the start of the current direction and applies that value.
-	public void Reset()
-	{
-		mStarted = false;
-		mFactor = mDirection < 0f ? 1f : 0f;
-		Sample(mFactor, false);
-	}
-
 	protected abstract void OnUpdate(float factor, bool isFinished);
 
 	// Adds the tween to the object (or reuses the one there) and starts it from the beginning, once, forward.
@@ -154,7 +139,6 @@ public abstract class UITweener : MonoBehaviour
 		comp.style = Style.Once;
 		comp.eventReceiver = null;
 		comp.callWhenFinished = null;
-		comp.onFinished = null;
 		comp.enabled = true;
 		return comp;
 	}

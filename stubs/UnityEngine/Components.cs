@@ -1,8 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): built-in components and assets with no rendering, sound or physics
 // behind them: Camera, Animation (clip time advanced by the player loop), AudioSource/AudioClip (no sound),
-// colliders, Renderer, Rigidbody, textures and TextAsset.
+// colliders and TextAsset.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 
@@ -14,37 +13,7 @@ namespace UnityEngine
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
 		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
-		public float depth { get; set; }
-		public int cullingMask { get; set; } = -1;
-		public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
-		public int pixelWidth { get { return Screen.width; } }
-		public int pixelHeight { get { return Screen.height; } }
-
-		// The first enabled camera on an active object.
-		public static Camera main
-		{
-			get
-			{
-				foreach (Camera c in allCameras) return c;
-				return null;
-			}
-		}
-		public static Camera[] allCameras
-		{
-			get
-			{
-				List<Camera> list = new List<Camera>();
-				foreach (GameObject go in PlayerLoop.SceneObjects)
-				{
-					if (!go.activeInHierarchy) continue;
-					foreach (Component c in go.m_Components)
-						if (c is Camera && !c.m_Destroyed && ((Camera)c).enabled) list.Add((Camera)c);
-				}
-				return list.ToArray();
-			}
-		}
 
 		public Ray ScreenPointToRay(Vector3 p)
 		{
@@ -58,20 +27,6 @@ namespace UnityEngine
 			Vector3 d = transform.forward + transform.right * (nx * h * aspect) + transform.up * (ny * h);
 			return new Ray(transform.position, d);
 		}
-		public Vector3 WorldToScreenPoint(Vector3 world)
-		{
-			Vector3 v = transform.InverseTransformPoint(world);
-			if (orthographic)
-				return new Vector3((v.x / (orthographicSize * aspect) + 1f) * 0.5f * Screen.width, (v.y / orthographicSize + 1f) * 0.5f * Screen.height, v.z);
-			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-			float z = v.z == 0f ? 1e-5f : v.z;
-			return new Vector3((v.x / (z * h * aspect) + 1f) * 0.5f * Screen.width, (v.y / (z * h) + 1f) * 0.5f * Screen.height, v.z);
-		}
-		public Vector3 ScreenToWorldPoint(Vector3 p)
-		{
-			Ray r = ScreenPointToRay(p);
-			return orthographic ? r.origin + r.direction * (p.z - nearClipPlane) : transform.position + (r.direction / Vector3.Dot(r.direction, transform.forward)) * p.z;
-		}
 	}
 
 	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
@@ -81,7 +36,6 @@ namespace UnityEngine
 	public class AnimationClip : Object
 	{
 		public float length { get; set; }
-		public float frameRate { get; set; } = 30f;
 		public WrapMode wrapMode { get; set; }
 	}
 
@@ -97,20 +51,10 @@ namespace UnityEngine
 		public int layer { get; set; }
 		public WrapMode wrapMode { get; set; }
 		public float length { get { return clip != null ? clip.length : 0f; } }
-		public float normalizedTime
-		{
-			get { return length > 0f ? time / length : 0f; }
-			set { time = value * length; }
-		}
-		public float normalizedSpeed
-		{
-			get { return length > 0f ? speed / length : 0f; }
-			set { speed = value * length; }
-		}
 	}
 
 	// Plays clips by advancing their time each frame by deltaTime x speed; a clip that is not looping stops at its end.
-	public class Animation : Behaviour, IEnumerable
+	public class Animation : Behaviour
 	{
 		internal static readonly List<Animation> s_All = new List<Animation>();
 		readonly List<AnimationState> m_States = new List<AnimationState>();
@@ -119,10 +63,7 @@ namespace UnityEngine
 
 		public Animation() { s_All.Add(this); }
 
-		public AnimationClip clip { get { return m_Clip; } set { m_Clip = value; } }
-		public bool playAutomatically { get; set; } = true;
 		public WrapMode wrapMode { get; set; }
-		public bool animatePhysics { get; set; }
 
 		public AnimationState this[string name]
 		{
@@ -141,14 +82,12 @@ namespace UnityEngine
 			if (m_Clip == null) m_Clip = clip;
 		}
 		public void RemoveClip(string clipName) { m_States.RemoveAll(s => s.name == clipName); }
-		public int GetClipCount() { return m_States.Count; }
 
 		public bool Play()
 		{
 			AnimationState st = m_States.Find(s => s.clip == m_Clip) ?? (m_States.Count > 0 ? m_States[0] : null);
 			return st != null && Play(st.name);
 		}
-		public bool Play(PlayMode mode) { return Play(); }
 		public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
 		public bool Play(string animation, PlayMode mode)
 		{
@@ -166,11 +105,7 @@ namespace UnityEngine
 			return true;
 		}
 		public void CrossFade(string animation) { Play(animation); }
-		public void CrossFade(string animation, float fadeLength) { Play(animation); }
-		public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation, mode); }
 		public AnimationState CrossFadeQueued(string animation) { return CrossFadeQueued(animation, 0.3f, QueueMode.CompleteOthers, PlayMode.StopSameLayer); }
-		public AnimationState CrossFadeQueued(string animation, float fadeLength) { return CrossFadeQueued(animation, fadeLength, QueueMode.CompleteOthers, PlayMode.StopSameLayer); }
-		public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue) { return CrossFadeQueued(animation, fadeLength, queue, PlayMode.StopSameLayer); }
 		public AnimationState CrossFadeQueued(string animation, float fadeLength, QueueMode queue, PlayMode mode)
 		{
 			AnimationState st = this[animation];
@@ -179,29 +114,14 @@ namespace UnityEngine
 			else m_Queued.Add(animation);
 			return st;
 		}
-		public void Blend(string animation, float targetWeight = 1f, float fadeLength = 0.3f)
-		{
-			AnimationState st = this[animation];
-			if (st != null && !st.enabled) { st.time = 0f; st.enabled = true; }
-		}
 
 		public void Stop()
 		{
 			m_Queued.Clear();
 			foreach (AnimationState s in m_States) { s.enabled = false; s.time = 0f; }
 		}
-		public void Stop(string name)
-		{
-			AnimationState s = this[name];
-			if (s != null) { s.enabled = false; s.time = 0f; }
-		}
-		public void Rewind() { foreach (AnimationState s in m_States) s.time = 0f; }
-		public void Rewind(string name) { AnimationState s = this[name]; if (s != null) s.time = 0f; }
-		public void Sample() { }
 		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
 		public bool isPlaying { get { return m_States.Exists(s => s.enabled); } }
-
-		public IEnumerator GetEnumerator() { return m_States.ToArray().GetEnumerator(); }
 
 		internal static void Tick()
 		{
@@ -243,9 +163,6 @@ namespace UnityEngine
 	public class AudioClip : Object
 	{
 		public float length { get; set; }
-		public int frequency { get; set; } = 44100;
-		public int channels { get; set; } = 2;
-		public int samples { get { return (int)(length * frequency); } }
 	}
 
 	// Plays no sound: isPlaying stays true for the clip's length (unscaled time) or while looping.
@@ -258,10 +175,7 @@ namespace UnityEngine
 		public float volume { get; set; } = 1f;
 		public float pitch { get; set; } = 1f;
 		public bool loop { get; set; }
-		public bool mute { get; set; }
 		public bool playOnAwake { get; set; } = true;
-		public bool ignoreListenerVolume { get; set; }
-		public float time { get { return m_Playing ? (float)(Time.s_Realtime - m_StartedAt) : 0f; } set { m_StartedAt = Time.s_Realtime - value; } }
 		public bool isPlaying
 		{
 			get
@@ -276,64 +190,23 @@ namespace UnityEngine
 			m_Playing = true;
 			m_StartedAt = Time.s_Realtime;
 		}
-		public void Play(ulong delay) { Play(); }
 		public void Stop() { m_Playing = false; }
-		public void Pause() { m_Playing = false; }
-		public void PlayOneShot(AudioClip clip) { }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { }
 	}
 
 	public class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
-		public bool isTrigger { get; set; }
 	}
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center { get; set; }
-		public Vector3 size { get; set; } = Vector3.one;
-	}
-
-	public class Renderer : Component
-	{
-		public bool enabled { get; set; } = true;
-		public Material material { get; set; }
-		public Material sharedMaterial { get { return material; } set { material = value; } }
-	}
-
-	public class Rigidbody : Component
-	{
-		public bool isKinematic { get; set; }
-		public bool useGravity { get; set; } = true;
-		public Vector3 velocity { get; set; }
-	}
-
-	public class Material : Object
-	{
-		public Color color { get; set; } = Color.white;
-		public Texture mainTexture { get; set; }
-	}
-
-	public class Texture : Object
-	{
-		public int width { get; set; }
-		public int height { get; set; }
-	}
-
-	public class Texture2D : Texture
-	{
-		public Texture2D() { }
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 	}
 
 	// A text or binary file under Resources (read by Resources.Load).
 	public class TextAsset : Object
 	{
 		readonly byte[] m_Bytes;
-		public TextAsset() : this(new byte[0]) { }
 		internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
 		public string text { get { return Encoding.UTF8.GetString(m_Bytes); } }
-		public byte[] bytes { get { return m_Bytes; } }
 	}
 }

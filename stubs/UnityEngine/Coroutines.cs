@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine): coroutines and their yield instructions, Invoke/InvokeRepeating
-// and SendMessage, run by PlayerLoop on scaled time.
+// Stand-in for the Unity engine (UnityEngine): coroutines and their yield instructions, Invoke and SendMessage,
+// run by PlayerLoop on scaled time.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,13 +17,9 @@ namespace UnityEngine
 
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
-
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour m_Owner;
-		internal IEnumerator m_Root;
-		internal string m_MethodName;
 		internal readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
 		internal bool m_Done;
 		// what it waits for
@@ -41,7 +37,7 @@ namespace UnityEngine
 
 		internal static void Clear() { s_All.Clear(); }
 
-		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine == null) return null;
 			if (!owner || !owner.gameObject.activeInHierarchy)
@@ -49,7 +45,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + (owner ? owner.name : "null") + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine { m_Owner = owner, m_Root = routine, m_MethodName = methodName };
+			Coroutine co = new Coroutine { m_Owner = owner };
 			co.m_Stack.Push(routine);
 			s_All.Add(co);
 			Step(co);
@@ -145,11 +141,6 @@ namespace UnityEngine
 		internal static void Cancel(MonoBehaviour owner, string name)
 		{
 			s_All.RemoveAll(c => c.Owner == (object)owner && (name == null || c.Name == name));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string name)
-		{
-			return s_All.Exists(c => c.Owner == (object)owner && (name == null || c.Name == name));
 		}
 
 		internal static void Tick()

@@ -61,7 +61,6 @@ namespace UnityEngine
 				if (!go.m_Destroyed && go.transform.m_Parent == null && !go.m_DontDestroy) DestroyNow(go);
 			s_Objects.RemoveAll(o => o.m_Destroyed);
 			s_LoadedLevel = index;
-			Time.s_LevelLoadTime = Time.s_Time;
 			s_Loading = true;
 			try
 			{
@@ -444,27 +443,22 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		internal static double s_Time, s_Realtime, s_FixedTime, s_LevelLoadTime;
+		internal static double s_Time, s_Realtime, s_FixedTime;
 		internal static float s_DeltaTime = 1f / 30f;
 		internal static int s_FrameCount;
 		internal static bool s_InFixed;
 		static float s_TimeScale = 1f;
 
-		public static float time { get { return (float)s_Time; } }
 		public static float deltaTime { get { return s_InFixed ? fixedDeltaTime : s_DeltaTime; } }
-		public static float smoothDeltaTime { get { return s_DeltaTime; } }
 		public static float unscaledDeltaTime { get { return PlayerLoop.FrameTime; } }
-		public static float unscaledTime { get { return (float)s_Realtime; } }
 		public static float realtimeSinceStartup { get { return (float)s_Realtime; } }
-		public static float timeSinceLevelLoad { get { return (float)(s_Time - s_LevelLoadTime); } }
-		public static float fixedTime { get { return (float)s_FixedTime; } }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static int frameCount { get { return s_FrameCount; } }
 		public static float timeScale { get { return s_TimeScale; } set { s_TimeScale = Math.Max(0f, value); } }
 
 		internal static void Reset()
 		{
-			s_Time = s_Realtime = s_FixedTime = s_LevelLoadTime = 0;
+			s_Time = s_Realtime = s_FixedTime = 0;
 			s_FrameCount = 0;
 			s_TimeScale = 1f;
 			s_DeltaTime = PlayerLoop.FrameTime;

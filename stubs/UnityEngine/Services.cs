@@ -11,19 +11,10 @@ namespace UnityEngine
 {
 	public static class Debug
 	{
-		public static bool isDebugBuild { get { return true; } }
 		public static void Log(object message) { Console.Error.WriteLine(message); }
-		public static void Log(object message, Object context) { Log(message); }
 		public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
-		public static void LogError(object message, Object context) { LogError(message); }
 		public static void LogException(Exception exception) { Console.Error.WriteLine("Exception: " + exception); }
-		public static void LogException(Exception exception, Object context) { LogException(exception); }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 	}
 
 	// Kept in a JSON file, written on every set and read on first use.
@@ -79,9 +70,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Remove(key); Data.Ints[key] = value; Write(); }
 		public static void SetFloat(string key, float value) { Remove(key); Data.Floats[key] = value; Write(); }
 		public static void SetString(string key, string value) { Remove(key); Data.Strings[key] = value ?? ""; Write(); }
-		public static bool HasKey(string key) { return Data.Ints.ContainsKey(key) || Data.Floats.ContainsKey(key) || Data.Strings.ContainsKey(key); }
-		public static void DeleteKey(string key) { Remove(key); Write(); }
-		public static void DeleteAll() { s_Store = new Store(); Write(); }
 		public static void Save() { Write(); }
 	}
 
@@ -94,15 +82,8 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
-		public static bool isPlaying { get { return true; } }
-		public static bool isEditor { get { return false; } }
-		public static int targetFrameRate { get; set; } = -1;
-		public static bool runInBackground { get; set; }
 
 		public static string loadedLevelName { get { return PlayerLoop.SceneName(PlayerLoop.s_LoadedLevel); } }
-		public static int loadedLevel { get { return PlayerLoop.s_LoadedLevel; } }
-		public static int levelCount { get { return PlayerLoop.SceneCount; } }
-		public static bool isLoadingLevel { get { return PlayerLoop.s_AsyncOps.Count > 0; } }
 
 		public static void LoadLevel(string name)
 		{
@@ -133,7 +114,6 @@ namespace UnityEngine
 		}
 
 		public static void Quit() { PlayerLoop.QuitRequested = true; }
-		public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
 	}
 
 	// A scene load in the background: progress rises over a few frames, then the scene loads at the end of a frame.
@@ -146,7 +126,6 @@ namespace UnityEngine
 		internal AsyncOperation(int level) { m_Level = level; }
 		public bool isDone { get; private set; }
 		public float progress { get; private set; }
-		public int priority { get; set; }
 		public bool allowSceneActivation { get; set; } = true;
 
 		internal void Tick()
@@ -155,7 +134,7 @@ namespace UnityEngine
 			m_Frames++;
 			progress = m_Frames >= Frames - 1 ? 0.9f : m_Frames * 0.9f / (Frames - 1);
 			if (m_Frames < Frames || !allowSceneActivation) return;
-			if (m_Level >= 0) PlayerLoop.LoadScene(m_Level);
+			PlayerLoop.LoadScene(m_Level);
 			progress = 1f;
 			isDone = true;
 		}
@@ -217,14 +196,6 @@ namespace UnityEngine
 			s_Loaded[key] = go;
 			return go;
 		}
-
-		public static void UnloadAsset(Object assetToUnload) { }
-		public static AsyncOperation UnloadUnusedAssets()
-		{
-			AsyncOperation op = new AsyncOperation(-1);
-			PlayerLoop.s_AsyncOps.Add(op);
-			return op;
-		}
 	}
 
 	public enum KeyCode
@@ -238,16 +209,9 @@ namespace UnityEngine
 		F9 = 290, F10 = 291, F11 = 292, F12 = 293, Menu = 319, Mouse0 = 323, Mouse1 = 324, Mouse2 = 325,
 	}
 
-	public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
-
 	public struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
-		public float deltaTime { get; set; }
-		public int tapCount { get; set; }
-		public TouchPhase phase { get; set; }
 	}
 
 	// No device: no touches, no mouse, only the keys the host presses with PressKey.
@@ -256,7 +220,7 @@ namespace UnityEngine
 		static readonly HashSet<KeyCode> s_Pressed = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
 
-		// The key goes down for the next frame: GetKeyDown and GetKey are true during that one frame.
+		// The key goes down for the next frame: GetKeyDown is true during that one frame.
 		public static void PressKey(KeyCode key) { s_Pressed.Add(key); }
 
 		internal static void BeginFrame()
@@ -269,21 +233,9 @@ namespace UnityEngine
 		internal static void Reset() { s_Pressed.Clear(); s_Down.Clear(); }
 
 		public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
-		public static bool GetKey(KeyCode key) { return s_Down.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return false; }
-		public static bool anyKey { get { return s_Down.Count > 0; } }
-		public static bool anyKeyDown { get { return s_Down.Count > 0; } }
 		public static float GetAxis(string axisName) { return 0f; }
-		public static float GetAxisRaw(string axisName) { return 0f; }
 		public static int touchCount { get { return 0; } }
-		public static Touch[] touches { get { return new Touch[0]; } }
 		public static Touch GetTouch(int index) { throw new IndexOutOfRangeException("Index out of bounds."); }
-		public static bool multiTouchEnabled { get; set; } = true;
-		public static Vector3 mousePosition { get { return Vector3.zero; } }
-		public static bool GetMouseButton(int button) { return false; }
-		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetMouseButtonUp(int button) { return false; }
-		public static Vector3 acceleration { get { return Vector3.zero; } }
 	}
 
 	public struct Ray
@@ -291,16 +243,11 @@ namespace UnityEngine
 		Vector3 m_Direction;
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; m_Direction = direction.normalized; }
 		public Vector3 origin { get; set; }
-		public Vector3 direction { get { return m_Direction; } set { m_Direction = value.normalized; } }
-		public Vector3 GetPoint(float distance) { return origin + m_Direction * distance; }
 		public override string ToString() { return "Origin: " + origin + ", Dir: " + m_Direction; }
 	}
 
 	public struct RaycastHit
 	{
-		public Vector3 point { get; set; }
-		public Vector3 normal { get; set; }
-		public float distance { get; set; }
 		public Collider collider { get; set; }
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
 	}
@@ -308,22 +255,13 @@ namespace UnityEngine
 	// No physics world: rays hit nothing.
 	public static class Physics
 	{
-		public static bool Raycast(Ray ray) { return false; }
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default(RaycastHit); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = default(RaycastHit); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = default(RaycastHit); return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction) { return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { return false; }
-		public static RaycastHit[] RaycastAll(Ray ray) { return new RaycastHit[0]; }
-		public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask) { return new RaycastHit[0]; }
 	}
 
 	public static class Screen
 	{
 		public static int width { get; private set; } = 480;
 		public static int height { get; private set; } = 800;
-		public static float dpi { get { return 160f; } }
-		public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; }
 	}
 
 	public enum iPhoneMovieControlMode { Full = 0, Minimal = 1, CancelOnTouch = 2, CancelOnInput = 2, Hidden = 3 }
@@ -331,8 +269,6 @@ namespace UnityEngine
 
 	public static class iPhoneUtils
 	{
-		public static void PlayMovie(string path, Color bgColor) { PlayMovie(path, bgColor, iPhoneMovieControlMode.Full, iPhoneMovieScalingMode.AspectFit); }
-		public static void PlayMovie(string path, Color bgColor, iPhoneMovieControlMode controlMode) { PlayMovie(path, bgColor, controlMode, iPhoneMovieScalingMode.AspectFit); }
 		public static void PlayMovie(string path, Color bgColor, iPhoneMovieControlMode controlMode, iPhoneMovieScalingMode scalingMode)
 		{
 			Debug.Log("iPhoneUtils.PlayMovie: " + path + " (" + controlMode + ", " + scalingMode + ")");
