@@ -887,6 +887,10 @@ public class MHUIChooseView : MHGameObject {
 			
 			mCurrentLvLab.text = "Lv." + temp.level + "[ffff00](MAX)";
 		}else{
+			NGUITools.SetActive(mBtns, true);
+			for(int i=0;i<mArraws.Count;i++){
+				NGUITools.SetActive(mArraws[i].gameObject, true);
+			}
 			mLvUpCostLab.text = string.Empty + MHTool.lvUpGold(tempInt + 1, float.Parse(mGoldNode.WeightValue), float.Parse(mGoldNode.BasicValue));
 			
 			if(tempInt == 29){
