@@ -7,6 +7,55 @@ using UnityEngine;
 
 public static class GameScenes
 {
+	// The buttons that src/ shows and hides, keyed by the view's type and the handler that each sends (as NGUI's
+	// button message on the prefab's button names it), with the view's fields that hold them: a tap of the handler
+	// reaches the view only while one of them is shown. Rows made at run time are covered by their type.
+	public static readonly Dictionary<string, string[]> Buttons = ButtonTable();
+
+	// The scene's text inputs (the labels that an NGUI input fills), by the view's type and field.
+	public static readonly string[] TextInputs = { "YybDialog.mInputLab" };
+
+	static Dictionary<string, string[]> ButtonTable()
+	{
+		Dictionary<string, string[]> t = new Dictionary<string, string[]>
+		{
+			{ "MHUIChooseView.buyCharacter", new[] { "mBuyBtnObj" } },
+			{ "MHUIChooseView.levelUp", new[] { "mBtns" } },
+			{ "MHUIChooseView.aKeyFullLevel", new[] { "mBtns" } },
+			{ "MHUIChooseView.showLvUpView", new[] { "mButtonGroupObj" } },
+			{ "MHUIChooseView.showIntensifyView", new[] { "mButtonGroupObj" } },
+			{ "MHUINightSkyKitView.exchange", new[] { "mExchangeBtn" } },
+			{ "MHUINightSkyKitView.clickConfirmRemindEquipDialog", new[] { "mEquipBtn", "mRemindEquipDialog" } },
+			{ "MHUIRunActivityItem.getReward", new[] { "mGetBtn" } },
+			{ "MHUIScoreTaskView.giveAward", new[] { "mGetAwardBtn" } },
+			{ "MHUIMailSystemItem.sendToMailCommand", new[] { "mGetAwardBtn" } },
+			{ "MHUIMailSystemItem.showEmailContent", new[] { "mCheckContentBtn" } },
+			{ "MHUIReviveView.reviveClick", new[] { "mReviveCostBtn", "mReviveCostRmbBtn" } },
+			{ "MHUIIntensifyView.goldBuyUpgrade", new[] { "mButtons" } },
+			{ "MHUIIntensifyView.rmbBuyUpgrade", new[] { "mButtons" } },
+			{ "MHUISettlementView.showQianghuaWuqi", new[] { "mBianqiang" } },
+			{ "MHUISettlementView.showPlayerLevelUp", new[] { "mBianqiang" } },
+			{ "MHUISettlementView.showQianghuaDaoju", new[] { "mBianqiang" } },
+			{ "MHUILoginView.showHelpDialog", new[] { "mHelpBtn" } },
+			{ "MHUILoginView.viewMoreGames", new[] { "mMoreGameBtn" } },
+			{ "MHUILoginView.showYYB", new[] { "mYYBBtn" } },
+			{ "MHUILoginView.showMoxianLibao", new[] { "mMoxianLibaoBtn" } },
+			{ "MHUILoginView.showNewPlayerLibao", new[] { "mNewPlayerBtn" } },
+			{ "MHUILoginView.showXianshiLibao", new[] { "mXianshiBtn" } },
+			{ "MHUISignItem.collect", new[] { "mCollectButton" } },
+			{ "MHUISignItem.signed", new[] { "mSignedButton" } },
+			{ "YybUI.showDialog", new[] { "mGetBtn" } },
+		};
+		// The settlement's play-again, leave and get-stronger buttons stand in both groups (one shows per run).
+		foreach (string handler in new[] { "OnPlayClicked", "back", "showBianqiang" })
+			t["MHUISettlementView." + handler] = new[] { "mButtonGroup1", "mButtonGroup2" };
+		// The gift packs' close buttons: one of the three shows, by the server's gift switch.
+		foreach (string close in new[] { "MHUIFirstChargeDialog.close", "MHMoxianLibaoDialog.close", "MHMoxianLibaoDialog.close2", "MHUINewPlayerDialog.close",
+			"MHUIXianshiDialog.close", "MHUIXianshiDialog.close2", "MHUIChangwanLibaoDialog.close" })
+			t[close] = new[] { "mCloseBtn", "mClose2Btn", "mClose3Btn" };
+		return t;
+	}
+
 	public static void Register()
 	{
 		PlayerLoop.RegisterScene("SplashScene", b => b.Add("MHUISplashView", true, typeof(MHUISplashView)));
@@ -38,11 +87,12 @@ public static class GameScenes
 		// The five skill checkboxes, named as onCheckboxClick tells them apart.
 		for (int i = 1; i <= 5; i++)
 			weapon.mCheckboxList.Add(Child(weapon.gameObject, "Checkbox" + i, true, typeof(UICheckbox)).GetComponent<UICheckbox>());
-		// The choose view's price sits on its buy button, the level-up figures on their panel.
+		// The choose view's price sits on its buy button, the level-up figures and buttons on their panel.
 		MHUIChooseView choose = View<MHUIChooseView>(ui, "mChooseView");
 		choose.mBuyBtnObj = Child(choose.gameObject, "mBuyBtnObj", true);
 		choose.mBuyNumLab = Child(choose.mBuyBtnObj, "mBuyNumLab", true, typeof(UILabel)).GetComponent<UILabel>();
 		choose.mLvUpPanel = Child(choose.gameObject, "mLvUpPanel", false);
+		choose.mBtns = Child(choose.mLvUpPanel, "mBtns", true);
 		foreach (string f in new[] { "mCurrentLvLab", "mLvUpCostLab", "mNextLvLab", "mMagentCurrentAddLab", "mMagentNextAddLab", "mShieldCurrentAddLab", "mShieldNextAddLab",
 			"mShootCurrentAddLab", "mShootNextAddLab", "mMagicCurrentAddLab", "mMagicNextAddLab", "mScoreCurrentAddLab", "mScoreNextAddLab" })
 			typeof(MHUIChooseView).GetField(f).SetValue(choose, Child(choose.mLvUpPanel, f, true, typeof(UILabel)).GetComponent<UILabel>());

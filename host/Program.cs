@@ -1,12 +1,13 @@
 // The start of the game with no device: loads the first scene, runs frames, and turns each typed line into
 // what NGUI or the device would deliver, then prints the screen (the active views with their labels' text
 // and sprites' names) and the exceptions the game threw meanwhile.
-//   tap <object> <handler> [arg]   a tap: the handler sent to the named shown object (arg: an object's name or a string);
-//                                  never one of the handlers that only the platform calls back
-//   type <object> <text>           the keyboard's text put into the named shown label, as an NGUI input does
+//   tap <object> <handler> [arg]   a tap: the handler sent to the named shown object (arg: an object's name or a string),
+//                                  only while a button that sends it is shown (GameScenes.Buttons); never one of the
+//                                  handlers that only the platform, the server or the game itself calls
+//   type <object> <text>           the keyboard's text put into the named shown text input, as an NGUI input does
 //   back                           the Android back key
 //   wait <seconds>                 time passing
-//   hit <name>                     the running player touching an object of that name
+//   hit <name>                     the running player touching an object of that name (not while time stands)
 //   screen                         print the screen
 using System;
 using System.Collections.Generic;
@@ -27,7 +28,13 @@ public static class Program
 	// The handlers that only the platform calls: the callbacks that src/ hands to UnityCallAndroid and the iOS
 	// side, the editor's pay, the channel and the Huawei bill check. No player can tap them.
 	static readonly string[] PlatformHandlers = { "androidPaySuccess", "iphonePaySuccess", "iphoneGiveAwards", "sendTo360Order",
-		"sendToCheck360Order", "sendToCheckIOSOrder", "editorPaySuccess", "setAppChannel", "checkHuaweiOrder" };
+		"sendToCheck360Order", "sendToCheckIOSOrder", "editorPaySuccess", "setAppChannel", "checkHuaweiOrder", "cancelIOSPay", "addIOSPayLoading" };
+
+	// The game's grant helpers, by view type: what src/ calls only after a payment, a server reply or a spin.
+	static readonly string[] GrantHelpers = { "MHUIChooseView.buySuccess", "MHUIChooseView.fullLevel", "MHUIIntensifyView.paySuccess",
+		"MHUILuckTurnTableView.startTurn", "MHUILuckTurnTableView.startTurnFree", "MHUILuckTurnTableView.draw6Rewards",
+		"MHUILuckTurnTableView.getReword", "MHUILuckTurnTableView.give6Reward", "MHUISignItem.giveReward",
+		"MHUIMailSystemItem.giveAward", "MHUIRankListAwardItem.giveAward" };
 
 	public static int Main()
 	{
@@ -79,8 +86,20 @@ public static class Program
 	static void Tap(string name, string handler, string arg)
 	{
 		if (PlatformHandlers.Any(handler.StartsWith)) { Console.WriteLine("! " + handler + " comes from the platform, not from a tap"); return; }
+		if (handler.StartsWith("receiveFrom")) { Console.WriteLine("! " + handler + " is the server's reply, not a tap"); return; }
 		GameObject target = Find(name);
 		if (target == null) { Console.WriteLine("! no object " + name); return; }
+		foreach (Component view in target.GetComponents(typeof(MonoBehaviour)))
+		{
+			string key = view.GetType().Name + "." + handler;
+			string[] buttons;
+			if (GrantHelpers.Contains(key)) { Console.WriteLine("! " + handler + " is the game's own call, not a tap"); return; }
+			if (GameScenes.Buttons.TryGetValue(key, out buttons) && !buttons.Any(b => Shown(Held(view, b))))
+			{
+				Console.WriteLine("! no object " + buttons[0]);
+				return;
+			}
+		}
 		if (arg == null) { target.SendMessage(handler); return; }
 		Type type = target.GetComponents(typeof(MonoBehaviour)).SelectMany(c => c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 			.Where(m => m.Name == handler && m.GetParameters().Length == 1).Select(m => m.GetParameters()[0].ParameterType).FirstOrDefault();
@@ -92,19 +111,34 @@ public static class Program
 		target.SendMessage(handler, value);
 	}
 
-	// The keyboard's text in a shown label, as NGUI's input puts it there.
+	// The object that a view's field holds: a game object, or a component's.
+	static GameObject Held(Component view, string field)
+	{
+		object value = view.GetType().GetField(field).GetValue(view);
+		Component c = value as Component;
+		return c != null ? c.gameObject : value as GameObject;
+	}
+
+	static bool Shown(GameObject go)
+	{
+		return go != null && go.activeInHierarchy;
+	}
+
+	// The keyboard's text in a shown text input's label, as NGUI's input puts it there.
 	static void TypeText(string name, string text)
 	{
 		GameObject target = Find(name);
-		UILabel label = target != null ? target.GetComponent<UILabel>() : null;
-		if (label == null) { Console.WriteLine("! no label " + name); return; }
-		label.text = text;
+		bool input = target != null && Ancestors(target).SelectMany(a => a.GetComponents(typeof(MonoBehaviour)))
+			.Any(view => GameScenes.TextInputs.Any(i => i.StartsWith(view.GetType().Name + ".") && Held(view, i.Substring(i.IndexOf('.') + 1)) == target));
+		if (!input) { Console.WriteLine("! no input " + name); return; }
+		target.GetComponent<UILabel>().text = text;
 	}
 
 	// The engine's report of the runner entering a trigger: a scene object of that name with a collider,
 	// else one made for the touch, tagged with the name (Coin, Obstacle, Enemy, Bomb or a pickup's type).
 	static void Hit(string name)
 	{
+		if (Time.timeScale == 0f) { Console.WriteLine("! time stands: the run touches nothing"); return; }
 		GameObject other = Find(name);
 		bool made = other == null || other.GetComponent(typeof(Collider)) == null;
 		if (made)

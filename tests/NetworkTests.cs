@@ -36,24 +36,6 @@ public class NetworkTests
 	}
 
 	[Fact]
-	public void LoginFillsHeaderUserCommandCheckInfoAndTheAccessKey()
-	{
-		server::GameServerHost host = StartMainScene();
-		try
-		{
-			Assert.False(string.IsNullOrEmpty(GameController.SharedInstance.mHeader.access_key));
-			Assert.Equal(GameController.SharedInstance.mHeader.access_key, PlayerPrefs.GetString("only_user_id"));
-			Assert.NotNull(GameController.SharedInstance.mUserCommand.userInfo);
-			Assert.Equal(7, MHUIManager.mSharedInstance.mCheckInfo.Count);
-			Assert.Empty(PlayerLoop.Exceptions);
-		}
-		finally
-		{
-			host.Stop();
-		}
-	}
-
-	[Fact]
 	public void FailedRequestOpensTheErrorViewAndItsSendEventResends()
 	{
 		server::GameServerHost host = StartMainScene();

@@ -46,7 +46,10 @@ public class StartAndMenuTests
 
 			Assert.Equal(0f, AudioManager.SharedInstance.MusicVolume);
 			Assert.Equal(1f, AudioManager.SharedInstance.SoundVolume);
+			Assert.False(string.IsNullOrEmpty((GameController.SharedInstance.mHeader as Header).access_key));
 			Assert.Equal((GameController.SharedInstance.mHeader as Header).access_key, PlayerPrefs.GetString("only_user_id"));
+			Assert.NotNull(GameController.SharedInstance.mUserCommand.userInfo);
+			Assert.Equal(7, UM.mCheckInfo.Count);
 			Assert.Equal("2", PlayerInfoData.getInstance.mPlayerInfoNode.doubleCoinOnce);
 			Assert.True(Menu.mDoubelCoinObj.activeSelf);
 			Assert.Equal(1, PlayerPrefs.GetInt("shouchongdalibao"));
@@ -99,10 +102,14 @@ public class StartAndMenuTests
 		PlayerPrefs.SetInt("moxianlibao", 1);
 		PlayerPrefs.SetInt("moxianlibao_time", 100);
 		PlayerInfoData.getInstance.mPlayerInfoNode.gradeLv = "3";
+		PlayerInfoData.getInstance.mPlayerInfoNode.highScores = "8800";
 		PlayerInfoData.getInstance.savePlayerInfo();
 		server::GameServerHost host = NetworkTests.StartMainSceneKeepingPrefs();
 		try
 		{
+			// No score uploaded yet this week.
+			PlayerLoop.RunSeconds(3f);
+			Assert.Equal("未上榜", Menu.mRankLab.text);
 			// This week's score reaches the server (as a run's settlement sends it): first of the week.
 			RequestCommand upload = new RequestCommand
 			{
@@ -114,6 +121,7 @@ public class StartAndMenuTests
 
 			Restart();
 			PlayerLoop.RunSeconds(2f);
+			Assert.Equal("8800", Menu.mScoreLab.text);
 			Assert.Equal("本周排行第1名", Menu.mRankLab.text);
 			Assert.True(Menu.mRankSp.enabled);
 			Assert.Equal("rank_1", Menu.mRankSp.spriteName);
