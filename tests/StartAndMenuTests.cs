@@ -261,6 +261,30 @@ public class StartAndMenuTests
 	}
 
 	[Fact]
+	public void BackKeyInTheShopReturnsToTheScreenThatOpenedIt()
+	{
+		server::GameServerHost host = NetworkTests.StartMainScene();
+		try
+		{
+			Menu.showChoose();
+			PlayerLoop.RunSeconds(2f);
+			UM.mChooseView.showShopView();
+			PlayerLoop.RunSeconds(2f);
+			Assert.True(UM.mShopView.gameObject.activeSelf);
+
+			// The choose view shown during the shop's Update reads the same key press only in the next frame.
+			Input.PressKey(KeyCode.Escape);
+			PlayerLoop.RunFrame();
+			Assert.True(UM.mChooseView.gameObject.activeSelf);
+			Assert.False(Menu.gameObject.activeSelf);
+		}
+		finally
+		{
+			host.Stop();
+		}
+	}
+
+	[Fact]
 	public void ExitGoToSuggestsRunPartyThenEggsThenShop()
 	{
 		server::GameServerHost host = NetworkTests.StartMainScene();

@@ -331,12 +331,19 @@ namespace UnityEngine
 			return !b.m_Destroyed && b.m_Enabled && b.m_GameObject.activeInHierarchy;
 		}
 
+		// A pass calls the behaviours that run at its start and still run at their turn: one enabled or
+		// shown during the pass joins the next pass of that kind.
 		static void CallAll(Func<LifeCycle, MethodInfo> pick)
 		{
-			foreach (Component c in s_Components.ToArray())
+			List<Behaviour> pass = new List<Behaviour>();
+			foreach (Component c in s_Components)
 			{
 				Behaviour b = c as Behaviour;
-				if (b == null || !b.m_Started || !Runs(b)) continue;
+				if (b != null && b.m_Started && Runs(b)) pass.Add(b);
+			}
+			foreach (Behaviour b in pass)
+			{
+				if (!Runs(b)) continue;
 				MethodInfo m = pick(LifeCycle.Of(b.GetType()));
 				if (m != null) Call(b, m, null);
 			}
