@@ -272,7 +272,7 @@ public class StartAndMenuTests
 			PlayerLoop.RunSeconds(2f);
 			Assert.True(UM.mShopView.gameObject.activeSelf);
 
-			// The choose view shown during the shop's Update reads the same key press only in the next frame.
+			// The choose view, shown during the shop's Update, first runs in the next frame: it does not read this press.
 			Input.PressKey(KeyCode.Escape);
 			PlayerLoop.RunFrame();
 			Assert.True(UM.mChooseView.gameObject.activeSelf);
