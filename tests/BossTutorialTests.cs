@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 27-29: the boss stage of a run, the track tables of the set the run is on, and the menu tutorial's
+/// The boss stage of a run, the track tables of the set the run is on, and the menu tutorial's
 /// steps 7-11, each driven from the menu as a player would.
 /// </summary>
 [Collection("Engine")]

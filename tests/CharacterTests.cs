@@ -4,7 +4,7 @@ using System.Collections;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6-9: choose, buy and level up characters, the weapon upgrade and the wings, run from MainScene.
+// Choose, buy and level up characters, the weapon upgrade and the wings, run from MainScene.
 [Collection("Engine")]
 public class CharacterTests
 {

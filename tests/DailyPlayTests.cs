@@ -4,7 +4,7 @@ using System.Collections;
 using UnityEngine;
 using Xunit;
 
-// Jobs 14-19: sign-in, tasks, egg smash, run activity, run party, lucky wheel.
+// Sign-in, tasks, egg smash, run activity, run party, lucky wheel.
 [Collection("Engine")]
 public class DailyPlayTests
 {
@@ -25,7 +25,7 @@ public class DailyPlayTests
 		return Player;
 	}
 
-	// Job 14: the menu opens the sign-in on a day not yet signed; collect signs it on the server, grants
+	// The menu opens the sign-in on a day not yet signed; collect signs it on the server, grants
 	// the day's reward with the tip and saves it; with nothing left to sign the view closes.
 	[Fact]
 	public void SignInCollectsTodayFromTheServerAndSavesTheReward()
@@ -150,7 +150,7 @@ public class DailyPlayTests
 		}
 	}
 
-	// Job 15: a shop buy moves the daily task "buy once"; the task view shows it done and claims it.
+	// A shop buy moves the daily task "buy once"; the task view shows it done and claims it.
 	[Fact]
 	public void ShopBuyFinishesADailyTaskThatTheTaskViewClaims()
 	{
@@ -235,7 +235,7 @@ public class DailyPlayTests
 		return reward.StartsWith("金币x") ? reward.Substring(3) : "0";
 	}
 
-	// Job 16: the server says the jewel egg is free; smashing it asks the server, reveals a "zuanshi"
+	// The server says the jewel egg is free; smashing it asks the server, reveals a "zuanshi"
 	// reward and starts the cooldown; then it costs 8000 gold (short: the offer).
 	[Fact]
 	public void FreeJewelEggComesFromTheServerThenTheEggCostsGold()
@@ -298,7 +298,7 @@ public class DailyPlayTests
 		}
 	}
 
-	// Job 17: the run activity lists the stages with their progress (daily tasks done count for one)
+	// The run activity lists the stages with their progress (daily tasks done count for one)
 	// and a finished one is claimed once.
 	[Fact]
 	public void RunActivityListsTheStagesAndClaimsAFinishedOne()
@@ -330,7 +330,7 @@ public class DailyPlayTests
 		}
 	}
 
-	// Job 18: the run party asks the server, shows the stages, claims the finished one and opens its lit
+	// The run party asks the server, shows the stages, claims the finished one and opens its lit
 	// box; an unlit box and a claimed one show their tip, which hides again.
 	[Fact]
 	public void RunPartyClaimsAFinishedStageAndOpensOnlyALitBox()
@@ -371,7 +371,7 @@ public class DailyPlayTests
 		}
 	}
 
-	// Job 19: the first login's free spin turns the wheel; taps during the turn do nothing (not even a
+	// The first login's free spin turns the wheel; taps during the turn do nothing (not even a
 	// paid spin); the row it lands on is granted with the tip.
 	[Fact]
 	public void FreeSpinLandsOnARowAndTapsDuringTheTurnAreIgnored()

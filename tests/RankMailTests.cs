@@ -4,7 +4,7 @@ using com.cysato.game.balala3d.protoc;
 using UnityEngine;
 using Xunit;
 
-// Jobs 20-22: the rank list, the mails with the event exchange, the QQ promo.
+// The rank list, the mails with the event exchange, the QQ promo.
 [Collection("Engine")]
 public class RankMailTests
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// A run from the menu's Play to the settlement (jobs 23-26): the pre-run prop panel, the HUD, pause,
+// A run from the menu's Play to the settlement: the pre-run prop panel, the HUD, pause,
 // death and revive, and the settlement with the score upload.
 [Collection("Engine")]
 public class RunTests

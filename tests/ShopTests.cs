@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine;
 using Xunit;
 
-// Jobs 10-13: the shop, the gift packs, pending bills with the payment report, buying gold before a run.
+// The shop, the gift packs, pending bills with the payment report, buying gold before a run.
 // Billing answers unpaid; a test makes a payment succeed only through its own call.
 [Collection("Engine")]
 public class ShopTests
@@ -24,7 +24,7 @@ public class ShopTests
 		return null;
 	}
 
-	// Job 10: the menu's shop button opens the gold tab, a buy asks the SDK and grants nothing unpaid and
+	// The menu's shop button opens the gold tab, a buy asks the SDK and grants nothing unpaid and
 	// the row's gold paid, the prop tab lists PropStore, and back returns to the menu that opened it.
 	[Fact]
 	public void ShopFromTheMenuListsBothTabsBuysUnpaidAndGoesBack()
@@ -156,7 +156,7 @@ public class ShopTests
 		}
 	}
 
-	// Job 11: a pack opens from the menu with the close button of giftSwitch "0"; on the 360 channel its buy
+	// A pack opens from the menu with the close button of giftSwitch "0"; on the 360 channel its buy
 	// gets a bill from the server, pays through do360Pay and checks the bill: unpaid, nothing is granted and
 	// the bill stays pending.
 	[Fact]
@@ -222,7 +222,7 @@ public class ShopTests
 		}
 	}
 
-	// Job 12: a 360 bill saved unpaid is checked at start; once the server has it paid, give360Order grants
+	// A 360 bill saved unpaid is checked at start; once the server has it paid, give360Order grants
 	// it and the bill is removed.
 	[Fact]
 	public void PaidPendingBillIsGrantedAtStartAndRemoved()
@@ -280,7 +280,7 @@ public class ShopTests
 		}
 	}
 
-	// Job 13: short of gold for a pre-run prop, the game pauses and offers two GoldStore rows; a buy grants
+	// Short of gold for a pre-run prop, the game pauses and offers two GoldStore rows; a buy grants
 	// nothing unpaid, and closing unpauses; offered again, a paid buy grants the row's gold.
 	[Fact]
 	public void BuyGoldBeforeARunOffersTwoRowsBuysUnpaidAndCloseUnpauses()

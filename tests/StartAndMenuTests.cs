@@ -6,7 +6,7 @@ using com.cysato.game.balala3d.protoc;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1-5: the start and login, the main menu, the settings, the exit dialog, the notice and the
+// The start and login, the main menu, the settings, the exit dialog, the notice and the
 // network error view.
 [Collection("Engine")]
 public class StartAndMenuTests
