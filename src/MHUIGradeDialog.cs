@@ -19,20 +19,20 @@ public class MHUIGradeDialog : MHGameObject {
 	/// </summary>
 	public void init(){
 		// Award[0] is a settlement bonus fraction, Award[1] a gold amount; both must exist.
-		UIInfo.GradeAwardNode _GACNode1 = new UIInfo.GradeAwardNode (mGradeNode.Award [0] as Hashtable);
-		UIInfo.GradeAwardNode _GACNode2 = new UIInfo.GradeAwardNode (mGradeNode.Award [1] as Hashtable);
+		UIInfo.GradeAwardNode _bonusAwardNode = new UIInfo.GradeAwardNode (mGradeNode.Award [0] as Hashtable);
+		UIInfo.GradeAwardNode _goldAwardNode = new UIInfo.GradeAwardNode (mGradeNode.Award [1] as Hashtable);
 
 		// Sprites show gradeLv + 1, read before gradeLv is incremented below.
 		mGradeSp.spriteName = "grade_" + (int.Parse (PlayerInfoData.getInstance.mPlayerInfoNode.gradeLv) + 1);
 		mGradeTitleSp.spriteName = "title_grade_" + (int.Parse (PlayerInfoData.getInstance.mPlayerInfoNode.gradeLv) + 1);
 		mAwardIcon1.spriteName = "add_gold";
 		// A fraction of "0.1" shows as "结算+10%".
-		mAwardLab1.text = "结算+"+float.Parse(_GACNode1.Number) * 100 +"%";
+		mAwardLab1.text = "结算+"+float.Parse(_bonusAwardNode.Number) * 100 +"%";
 		mAwardIcon2.spriteName = "gold_icon";
-		mAwardLab2.text = "x" + _GACNode2.Number;
-		PlayerInfoData.getInstance.mPlayerInfoNode.gold = string.Empty + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.gold) + int.Parse(_GACNode2.Number));
+		mAwardLab2.text = "x" + _goldAwardNode.Number;
+		PlayerInfoData.getInstance.mPlayerInfoNode.gold = string.Empty + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.gold) + int.Parse(_goldAwardNode.Number));
 		PlayerInfoData.getInstance.mPlayerInfoNode.gradeLv = string.Empty+(int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.gradeLv) + 1);
-		PlayerInfoData.getInstance.mPlayerInfoNode.gradeGoldAdd = _GACNode1.Number;
+		PlayerInfoData.getInstance.mPlayerInfoNode.gradeGoldAdd = _bonusAwardNode.Number;
 		// Saved before refreshing the task view's gold label, so the label shows the stored total.
 		PlayerInfoData.getInstance.savePlayerInfo ();
 		MHUIManager.mSharedInstance.mTaskView.mGoldNum.text = PlayerInfoData.getInstance.mPlayerInfoNode.gold;

@@ -29,17 +29,17 @@ public class MHUIMailExchangeView : MonoBehaviour {
 
             int count = GameController.SharedInstance.mUserCommand.activityInfo.activityStatus.Count;
 
-            bool bl = false;
+            bool isExchangeListed = false;
 
             for (int i = 0; i < count; i++) {
                 // Only activity "1006" unlocks the exchange; duplicate entries for it change
                 // nothing.
                 if( GameController.SharedInstance.mUserCommand.activityInfo.activityStatus[i].activity_id.Equals("1006")) {
-                    bl = true;
+                    isExchangeListed = true;
                 }
             }
 
-            if( bl ) {
+            if( isExchangeListed ) {
                 mGroup.SetActive(true);
                 mExLab.SetActive(false);
                 // Counts are only refreshed while the event is active; when it is absent the
@@ -202,9 +202,9 @@ public class MHUIMailExchangeView : MonoBehaviour {
         int xigua = PlayerPrefs.GetInt("has_xigua", 0);
         int xuegao = PlayerPrefs.GetInt("prop1", 0);
         int bjl = PlayerPrefs.GetInt("prop3", 0);
-        int klole = PlayerPrefs.GetInt("prop4", 0);
+        int kele = PlayerPrefs.GetInt("prop4", 0);
 
-        if (xigua > 0 && xuegao > 0 && bjl > 0 && klole > 0) {
+        if (xigua > 0 && xuegao > 0 && bjl > 0 && kele > 0) {
             PlayerInfoData.getInstance.mPlayerInfoNode.devilWings = "" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.devilWings) + 4);
             PlayerInfoData.getInstance.mPlayerInfoNode.angelWings = "" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.angelWings) + 4);
             PlayerInfoData.getInstance.savePlayerInfo();
@@ -212,12 +212,12 @@ public class MHUIMailExchangeView : MonoBehaviour {
             xigua--;
             xuegao--;
             bjl--;
-            klole--;
+            kele--;
 
             PlayerPrefs.SetInt("has_xigua", xigua);
             PlayerPrefs.SetInt("prop1", xuegao);
             PlayerPrefs.SetInt("prop3", bjl);
-            PlayerPrefs.SetInt("prop4", klole);
+            PlayerPrefs.SetInt("prop4", kele);
 
             updateView();
 

@@ -38,7 +38,7 @@ public class MHUIMailSystemContent : MHGameObject {
             channel = MHConstant.mUMENG_APP_CHANNEL
         };
 
-        RequestAwardEmail _requestFriendCommand = new RequestAwardEmail() {
+        RequestAwardEmail _requestAwardEmail = new RequestAwardEmail() {
 
             email_id = mEmailInfoNode.email_id,
 
@@ -46,7 +46,7 @@ public class MHUIMailSystemContent : MHGameObject {
 
         _requestCommand.header = _header;
 
-        _requestCommand.requestAwardEmail = _requestFriendCommand;
+        _requestCommand.requestAwardEmail = _requestAwardEmail;
 
         byte[] data = MHTool.protobufEncode(_requestCommand);
 

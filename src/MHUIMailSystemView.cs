@@ -60,9 +60,9 @@ public class MHUIMailSystemView : MHGameObject
 		mMailItems.Clear();
 
 		//加载背景
-		int count2 = GameController.SharedInstance.mUserCommand.userEmailInfo.Count;
+		int mailCount = GameController.SharedInstance.mUserCommand.userEmailInfo.Count;
 
-		if (count2 < 4) 
+		if (mailCount < 4) 
 		{
 			mScrollViewBoxCollider.enabled = false;
 		} 
@@ -71,7 +71,7 @@ public class MHUIMailSystemView : MHGameObject
 			mScrollViewBoxCollider.enabled = true;
 		}
 
-		if (count2 == 0) 
+		if (mailCount == 0) 
 		{
 			//没有邮件啊!
 			NGUITools.SetActive(mNoMailInfo,true);
@@ -80,7 +80,7 @@ public class MHUIMailSystemView : MHGameObject
 		{
 			NGUITools.SetActive(mNoMailInfo,false);
 
-			for (int i = 0; i < count2; i ++) 
+			for (int i = 0; i < mailCount; i ++) 
 			{
 				GameObject _object = Instantiate(MHResourceCache.getInstance.objects("UI_Prefabs/MailItem")) as GameObject;
 				MHUIMailSystemItem mailItem = _object.GetComponentInChildren<MHUIMailSystemItem>();

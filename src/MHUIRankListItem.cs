@@ -105,17 +105,17 @@ public class MHUIRankListItem : MHGameObject
 			else if(int.Parse(mRankNode.rank) < 100 && int.Parse(mRankNode.rank) >= 10)
 			{
 				//切成两个
-				string r1 = mRankNode.rank.Substring(0,1);
-				string r2 = mRankNode.rank.Substring(1,1);
+				string tensDigit = mRankNode.rank.Substring(0,1);
+				string onesDigit = mRankNode.rank.Substring(1,1);
 
-				mRankSp = MHSprite.spriteWithTexture(gameObject,MHConstant.mUI_ATLAS_PREFAB_PATH + "mh_ranking_list_ui",r1);
+				mRankSp = MHSprite.spriteWithTexture(gameObject,MHConstant.mUI_ATLAS_PREFAB_PATH + "mh_ranking_list_ui",tensDigit);
 				mRankSp.depth = 1;
-				mRankSp.name = "RankSp_" + r1;
+				mRankSp.name = "RankSp_" + tensDigit;
 				mRankSp.transform.localPosition = new Vector3(-220,0,0);
 
-				mRankSp2 = MHSprite.spriteWithTexture(gameObject,MHConstant.mUI_ATLAS_PREFAB_PATH + "mh_ranking_list_ui",r2);
+				mRankSp2 = MHSprite.spriteWithTexture(gameObject,MHConstant.mUI_ATLAS_PREFAB_PATH + "mh_ranking_list_ui",onesDigit);
 				mRankSp2.depth = 1;
-				mRankSp2.name = "RankSp_" + r2;
+				mRankSp2.name = "RankSp_" + onesDigit;
 				mRankSp2.transform.localPosition = new Vector3(-195,0,0);
 			}
 			else

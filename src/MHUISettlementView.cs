@@ -195,7 +195,7 @@ public class MHUISettlementView : MHGameObject
             // with 50% chance. Scores from 50000 to 99999 get 1, plus 1 more with 45% chance.
             // Scores of 100000 or more get 2, plus 1 more with 30% chance. Scores below 30000 get
             // nothing.
-            int tmpCoin = 0;
+            int xiguaCount = 0;
             if (GameController.SharedInstance.mUserCommand != null && GameController.SharedInstance.mUserCommand.activityInfo != null && GameController.SharedInstance.mUserCommand.activityInfo.activityStatus != null)
             {
                 for (int i = 0, length = GameController.SharedInstance.mUserCommand.activityInfo.activityStatus.Count; i < length; i++)
@@ -207,27 +207,27 @@ public class MHUISettlementView : MHGameObject
                             int rate = UnityEngine.Random.Range(0, 100);
                             if (rate < 50)
                             {
-                                tmpCoin += 1;
+                                xiguaCount += 1;
                             }
                         }
                         else if (_score >= 50000 && _score < 100000)
                         {
-                            tmpCoin += 1;
+                            xiguaCount += 1;
 
                             int rate = UnityEngine.Random.Range(0, 100);
                             if (rate < 45)
                             {
-                                tmpCoin += 1;
+                                xiguaCount += 1;
                             }
                         }
                         else if (_score >= 100000)
                         {
-                            tmpCoin += 2;
+                            xiguaCount += 2;
 
                             int rate = UnityEngine.Random.Range(0, 100);
                             if (rate < 30)
                             {
-                                tmpCoin += 1;
+                                xiguaCount += 1;
                             }
                         }
                         // Stops after the first 1005 entry, so a duplicate entry cannot pay out
@@ -236,9 +236,9 @@ public class MHUISettlementView : MHGameObject
                     }
                 }
             }
-            if (tmpCoin > 0)
+            if (xiguaCount > 0)
             {
-                MHUIManager.mSharedInstance.showQRJDialog(true, tmpCoin);
+                MHUIManager.mSharedInstance.showQRJDialog(true, xiguaCount);
                 // Counts how many times this reward dialog has been shown, kept across sessions.
                 int xiguaHintRemind = PlayerPrefs.GetInt("has_xigua", 0);
                 PlayerPrefs.SetInt("has_xigua", ++xiguaHintRemind);

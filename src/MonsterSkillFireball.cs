@@ -22,9 +22,9 @@ public class MonsterSkillFireball : MonsterSkillBase {
 			
 			// The sign of this dot product decides between moving straight along the ball's
 			// forward and homing in on the player, both at 20 units per second.
-			float distance2=Vector3.Dot(mBulletGameObj.transform.position-_tempPos,GamePlayer.SharedInstance.CachedTransform.forward);
+			float distanceAhead=Vector3.Dot(mBulletGameObj.transform.position-_tempPos,GamePlayer.SharedInstance.CachedTransform.forward);
 			
-			if(distance2<0){
+			if(distanceAhead<0){
 				mBulletGameObj.transform.Translate(mBulletGameObj.transform.forward * Time.deltaTime * 20);
 			}else{
 				

@@ -57,76 +57,76 @@ public class Tutorial_1 : MHGameObject
                 }
                 // The run statistics below are recorded even when mStep1 is unassigned; only the
                 // starter grant and the panel depend on it.
-                int numq = MHUIManager.mSharedInstance.mInGameView.mMeter;
-                int numw = MHUIManager.mSharedInstance.mInGameView.mCoinTotal;
+                int meter = MHUIManager.mSharedInstance.mInGameView.mMeter;
+                int coin = MHUIManager.mSharedInstance.mInGameView.mCoinTotal;
                 // Gold earned is scaled by the grade bonus and truncated, e.g. 120 coins with
                 // gradeGoldAdd "0.25" gives (int)(120 * 1.25) = 150.
-                numw = (int)(numw * (1f + float.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.gradeGoldAdd)));
-                int numt = MHUIManager.mSharedInstance.mInGameView.mTotalScore;
-                int nume = MHUIManager.mSharedInstance.mInGameView.mObstacle;
-                Dictionary<string, string> event21 = new Dictionary<string, string>();
-                Umeng.Analytics.Event("奔跑距离", event21, numq);
+                coin = (int)(coin * (1f + float.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.gradeGoldAdd)));
+                int score = MHUIManager.mSharedInstance.mInGameView.mTotalScore;
+                int obstacle = MHUIManager.mSharedInstance.mInGameView.mObstacle;
+                Dictionary<string, string> eventAttributes = new Dictionary<string, string>();
+                Umeng.Analytics.Event("奔跑距离", eventAttributes, meter);
                 // todayRunTimes must be incremented before the two run-count task updates so they
                 // see this run.
                 PlayerInfoData.getInstance.mPlayerInfoNode.todayRunTimes = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayRunTimes) + 1));
                 TaskControl.getInstance.updateTask(TaskInfo.Category.Activity, "10", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayRunTimes));
-                PlayerInfoData.getInstance.mPlayerInfoNode.todayMeter = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayMeter) + numq));
+                PlayerInfoData.getInstance.mPlayerInfoNode.todayMeter = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayMeter) + meter));
                 // Party distance counts only while activity 7013 is finished and 7014 is not; a
                 // missing key makes the cast null and throws.
                 if (!(PlayerInfoData.getInstance.mPlayerInfoNode.activity["7013"] as Hashtable)["isFinish"].ToString().Equals("0")
                     && (PlayerInfoData.getInstance.mPlayerInfoNode.activity["7014"] as Hashtable)["isFinish"].ToString().Equals("0"))
                 {
-                    PlayerInfoData.getInstance.mPlayerInfoNode.runPartyDis = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.runPartyDis) + numq));
+                    PlayerInfoData.getInstance.mPlayerInfoNode.runPartyDis = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.runPartyDis) + meter));
                     TaskControl.getInstance.updateTask(TaskInfo.Category.Activity, "13", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.runPartyDis));
                 }
                 TaskControl.getInstance.updateTask(TaskInfo.Category.Day, "10", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayRunTimes));
 
-                PlayerInfoData.getInstance.mPlayerInfoNode.todayHadGold = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayHadGold) + numw));
+                PlayerInfoData.getInstance.mPlayerInfoNode.todayHadGold = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayHadGold) + coin));
                 TaskControl.getInstance.updateTask(TaskInfo.Category.Day, "1", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayHadGold));
 
                 // Must run before highScores is overwritten further down, otherwise a new best
                 // would never trigger task 48.
-                if (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.highScores) < numt)
+                if (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.highScores) < score)
                 {
                     TaskControl.getInstance.updateTask(TaskInfo.Category.Day, "48", 1);
                 }
 
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "17", numt);
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "17", score);
 
-                PlayerInfoData.getInstance.mPlayerInfoNode.getgold = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.getgold) + numw));
+                PlayerInfoData.getInstance.mPlayerInfoNode.getgold = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.getgold) + coin));
                 TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "1", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.getgold));
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "19", numw);
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "34", numw);
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "26", numq);
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "19", coin);
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "34", coin);
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "26", meter);
 
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "22", nume);
-                PlayerInfoData.getInstance.mPlayerInfoNode.obstacles = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.obstacles) + nume));
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "22", obstacle);
+                PlayerInfoData.getInstance.mPlayerInfoNode.obstacles = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.obstacles) + obstacle));
 
                 TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "3", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.obstacles));
                 // Same gating as the distance check, using activities 7011 and 7012 for obstacles.
                 if (!(PlayerInfoData.getInstance.mPlayerInfoNode.activity["7011"] as Hashtable)["isFinish"].ToString().Equals("0")
                     && (PlayerInfoData.getInstance.mPlayerInfoNode.activity["7012"] as Hashtable)["isFinish"].ToString().Equals("0"))
                 {
-                    PlayerInfoData.getInstance.mPlayerInfoNode.runPartyObstacles = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.runPartyObstacles) + nume));
+                    PlayerInfoData.getInstance.mPlayerInfoNode.runPartyObstacles = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.runPartyObstacles) + obstacle));
                     TaskControl.getInstance.updateTask(TaskInfo.Category.Activity, "3", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.runPartyObstacles));
                 }
                 TaskControl.getInstance.updateTask(TaskInfo.Category.Achievement, "3", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.obstacles));
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Achievement, "17", numt);
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Achievement, "17", score);
 
                 // Best score and farthest distance are replaced only when beaten, so the stored
                 // values never decrease.
-                if (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.highScores) < numt)
+                if (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.highScores) < score)
                 {
-                    PlayerInfoData.getInstance.mPlayerInfoNode.highScores = ("" + numt);
+                    PlayerInfoData.getInstance.mPlayerInfoNode.highScores = ("" + score);
                 }
-                if (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.farthestDistance) < numq)
+                if (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.farthestDistance) < meter)
                 {
-                    PlayerInfoData.getInstance.mPlayerInfoNode.farthestDistance = ("" + numq);
+                    PlayerInfoData.getInstance.mPlayerInfoNode.farthestDistance = ("" + meter);
                 }
                 PlayerInfoData.getInstance.mPlayerInfoNode.doubleCoinOnce = "1";
                 // Earned gold is added after the starter 5000, and everything is saved before the
                 // score upload so the local totals persist whatever the request does.
-                PlayerInfoData.getInstance.mPlayerInfoNode.gold = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.gold) + numw));
+                PlayerInfoData.getInstance.mPlayerInfoNode.gold = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.gold) + coin));
                 PlayerInfoData.getInstance.savePlayerInfo();
                 this.sendToUploadingScore();
                 break;
@@ -288,11 +288,11 @@ public class Tutorial_1 : MHGameObject
     public void sendToUploadingScore()
     {
         // An empty access key is sent as-is when no user id is stored.
-        string mAccessKey = PlayerPrefs.GetString("only_user_id", string.Empty);
+        string accessKey = PlayerPrefs.GetString("only_user_id", string.Empty);
         RequestCommand package = new RequestCommand();
         Header header = new Header
         {
-            access_key = mAccessKey,
+            access_key = accessKey,
             role_id = int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.characterID),
             channel = MHConstant.mUMENG_APP_CHANNEL
         };
@@ -308,15 +308,15 @@ public class Tutorial_1 : MHGameObject
         package.header = header;
         package.requestUploadUserData = requestUploadUserData;
 
-        byte[] sendByteOfLogin = MHTool.protobufEncode(package);
+        byte[] protobufData = MHTool.protobufEncode(package);
         // The encoded bytes are decoded again and the decoded copy is handed to the request along
         // with the bytes.
-        RequestCommand test = MHTool.protobufDecode<RequestCommand>(sendByteOfLogin);
+        RequestCommand decodedRequest = MHTool.protobufDecode<RequestCommand>(protobufData);
         GameController.SharedInstance.addHttpRequest(new HttpRequestPro<RequestCommand, ResponseUploadUserData>(
-            sendByteOfLogin, this,
+            protobufData, this,
             new HttpRequest.SendEvent(sendToUploadingScore),
             new HttpRequest.ReceiveEvent(receiveFromUploadingScore),
-            MHConstant.mSERVER_URL, SendPro.mUPLOADING_COMMAND_ID, false, test
+            MHConstant.mSERVER_URL, SendPro.mUPLOADING_COMMAND_ID, false, decodedRequest
         ));
     }
 

@@ -59,12 +59,12 @@ public class YybDialog : MonoBehaviour
 
     public void sendToQQ()
     {
-        string mAccessKey = PlayerPrefs.GetString("only_user_id", string.Empty);
+        string accessKey = PlayerPrefs.GetString("only_user_id", string.Empty);
         RequestCommand package = new RequestCommand();
         // No role_id is set here, unlike the score upload.
         Header header = new Header
         {
-            access_key = mAccessKey,
+            access_key = accessKey,
             channel = MHConstant.mUMENG_APP_CHANNEL
         };
 
@@ -76,13 +76,13 @@ public class YybDialog : MonoBehaviour
         package.header = header;
         package.requestQQ = requestQQ;
 
-        byte[] sendByteOfLogin = MHTool.protobufEncode(package);
-        RequestCommand test = MHTool.protobufDecode<RequestCommand>(sendByteOfLogin);
+        byte[] protobufData = MHTool.protobufEncode(package);
+        RequestCommand decodedRequest = MHTool.protobufDecode<RequestCommand>(protobufData);
         GameController.SharedInstance.addHttpRequest(new HttpRequestPro<RequestCommand, ResponseQQ>(
-            sendByteOfLogin, this,
+            protobufData, this,
             new HttpRequest.SendEvent(sendToQQ),
             new HttpRequest.ReceiveEvent(receiveFromQQ),
-            MHConstant.mSERVER_URL, SendPro.mGET_QQ_NUM, true, test
+            MHConstant.mSERVER_URL, SendPro.mGET_QQ_NUM, true, decodedRequest
         ));
         // The loading spinner is keyed by the command id; receiveFromQQ removes it with the same
         // key.
