@@ -482,7 +482,7 @@ public class MHUISettlementView : MHGameObject
         char[] mChars = mScoreStr.ToCharArray();
         for (int i = 0, length = mScoreStr.Length; i < length; i++)
         {
-            UISprite mScoreSp = MHSprite.spriteWithTexture(mTotalScore, "UI_Atlas_Prefabs/mh_settlement_ui", string.Empty + mChars[i]);
+            UISprite mScoreSp = MHSprite.spriteWithTexture(mTotalScore, MHConstant.mUI_ATLAS_PREFAB_PATH + "mh_settlement_ui", string.Empty + mChars[i]);
             mScoreSp.name = string.Empty + i;
             // Integer division happens first. With an even digit count the row sits 25 units off
             // centre, for example 4 digits give -75, -25, 25 and 75.

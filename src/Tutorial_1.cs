@@ -69,7 +69,7 @@ public class Tutorial_1 : MHGameObject
                 // todayRunTimes must be incremented before the two run-count task updates so they
                 // see this run.
                 PlayerInfoData.getInstance.mPlayerInfoNode.todayRunTimes = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayRunTimes) + 1));
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Activity, "10", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayRunTimes));
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Activity, TaskInfo.Type.tenType, int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayRunTimes));
                 PlayerInfoData.getInstance.mPlayerInfoNode.todayMeter = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayMeter) + meter));
                 // Party distance counts only while activity 7013 is finished and 7014 is not; a
                 // missing key makes the cast null and throws.
@@ -79,10 +79,10 @@ public class Tutorial_1 : MHGameObject
                     PlayerInfoData.getInstance.mPlayerInfoNode.runPartyDis = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.runPartyDis) + meter));
                     TaskControl.getInstance.updateTask(TaskInfo.Category.Activity, "13", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.runPartyDis));
                 }
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Day, "10", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayRunTimes));
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Day, TaskInfo.Type.tenType, int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayRunTimes));
 
                 PlayerInfoData.getInstance.mPlayerInfoNode.todayHadGold = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayHadGold) + coin));
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Day, "1", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayHadGold));
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Day, TaskInfo.Type.oneType, int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.todayHadGold));
 
                 // Must run before highScores is overwritten further down, otherwise a new best
                 // would never trigger task 48.
@@ -91,27 +91,27 @@ public class Tutorial_1 : MHGameObject
                     TaskControl.getInstance.updateTask(TaskInfo.Category.Day, "48", 1);
                 }
 
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "17", score);
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, TaskInfo.Type.seventeenType, score);
 
                 PlayerInfoData.getInstance.mPlayerInfoNode.getgold = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.getgold) + coin));
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "1", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.getgold));
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "19", coin);
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "34", coin);
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "26", meter);
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, TaskInfo.Type.oneType, int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.getgold));
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, TaskInfo.Type.nineteenType, coin);
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, TaskInfo.Type.thirty_fourType, coin);
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, TaskInfo.Type.twenty_sixType, meter);
 
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "22", obstacle);
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, TaskInfo.Type.twentyTowType, obstacle);
                 PlayerInfoData.getInstance.mPlayerInfoNode.obstacles = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.obstacles) + obstacle));
 
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, "3", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.obstacles));
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Score, TaskInfo.Type.threeType, int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.obstacles));
                 // Same gating as the distance check, using activities 7011 and 7012 for obstacles.
                 if (!(PlayerInfoData.getInstance.mPlayerInfoNode.activity["7011"] as Hashtable)["isFinish"].ToString().Equals("0")
                     && (PlayerInfoData.getInstance.mPlayerInfoNode.activity["7012"] as Hashtable)["isFinish"].ToString().Equals("0"))
                 {
                     PlayerInfoData.getInstance.mPlayerInfoNode.runPartyObstacles = ("" + (int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.runPartyObstacles) + obstacle));
-                    TaskControl.getInstance.updateTask(TaskInfo.Category.Activity, "3", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.runPartyObstacles));
+                    TaskControl.getInstance.updateTask(TaskInfo.Category.Activity, TaskInfo.Type.threeType, int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.runPartyObstacles));
                 }
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Achievement, "3", int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.obstacles));
-                TaskControl.getInstance.updateTask(TaskInfo.Category.Achievement, "17", score);
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Achievement, TaskInfo.Type.threeType, int.Parse(PlayerInfoData.getInstance.mPlayerInfoNode.obstacles));
+                TaskControl.getInstance.updateTask(TaskInfo.Category.Achievement, TaskInfo.Type.seventeenType, score);
 
                 // Best score and farthest distance are replaced only when beaten, so the stored
                 // values never decrease.
