@@ -904,7 +904,7 @@ public class MHUIChooseView : MHGameObject {
 			mShieldNextAddLab.text = tempNextAdd;
 			mShootNextAddLab.text = tempNextAdd;
 			
-			string tempMagicNextAdd =  "+" + (int)((tempInt+1)/int.Parse(mMagicNode.WeightValue));
+			string tempMagicNextAdd =  "+" + (tempInt+1)/int.Parse(mMagicNode.WeightValue);
 			mMagicNextAddLab.text = tempMagicNextAdd;
 			
 			string tempScoreNextAdd =  "+" + System.Math.Round((decimal)((tempInt + 1) / double.Parse(mScoreNode.WeightValue)) * 100, 1, System.MidpointRounding.AwayFromZero) + "%";
@@ -916,7 +916,7 @@ public class MHUIChooseView : MHGameObject {
 		mShieldCurrentAddLab.text = tempAdd;
 		mShootCurrentAddLab.text = tempAdd;
 		
-		string tempMagicAdd =  "+" + (int)(tempInt/int.Parse(mMagicNode.WeightValue));
+		string tempMagicAdd =  "+" + tempInt/int.Parse(mMagicNode.WeightValue);
 		mMagicCurrentAddLab.text = tempMagicAdd;
 		
 		string tempScoreAdd =  "+" + System.Math.Round((decimal)(tempInt / float.Parse(mScoreNode.WeightValue)) * 100, 1, System.MidpointRounding.AwayFromZero) + "%";

@@ -76,9 +76,7 @@ public class MHUILuckTurnTableView : MHGameObject {
 					if (mColorIndexs[i] > 3) {
 						mColorIndexs[i] = 0;
 					}
-					string colorStr = "bule";
-					colorStr = mColors[mColorIndexs[i]];
-					mLights[i].spriteName = colorStr;
+					mLights[i].spriteName = mColors[mColorIndexs[i]];
 					mLights[i].MakePixelPerfect();
 				}
 			}
@@ -91,9 +89,7 @@ public class MHUILuckTurnTableView : MHGameObject {
 					if (mColorIndexs[i] > 3) {
 						mColorIndexs[i] = 0;
 					}
-					string colorStr = "bule";
-					colorStr = mColors[mColorIndexs[i]];
-					mLights[i].spriteName = colorStr;
+					mLights[i].spriteName = mColors[mColorIndexs[i]];
 					mLights[i].MakePixelPerfect();
 				}
 			}

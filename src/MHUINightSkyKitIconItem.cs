@@ -93,9 +93,7 @@ public class MHUINightSkyKitIconItem : MHGameObject
                     UIInfo.NightSkyKitNode node = new UIInfo.NightSkyKitNode(UIDataControl.getInstance.mNightSkyKitArray[i] as Hashtable);
                     if (node.Id.Equals(this.mWingId))
                     {
-                        string sourceName = string.Empty;
-                        sourceName = node.sourceName;
-                        GameObject wing = MHWidget.Instantiate(MHConstant.mWINGS_PREFAB_PATH + sourceName);
+                        GameObject wing = MHWidget.Instantiate(MHConstant.mWINGS_PREFAB_PATH + node.sourceName);
                         MHWidget.addChildWithPrefab(GamePlayer.SharedInstance.mIdlePlayer.mWingRoot, wing);
                     }
                 }

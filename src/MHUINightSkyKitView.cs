@@ -306,9 +306,7 @@ public class MHUINightSkyKitView : MHGameObject {
 			for (int i = 0; i < UIDataControl.getInstance.mNightSkyKitArray.Count; i++) {
 				UIInfo.NightSkyKitNode nightSkyKitNode = new UIInfo.NightSkyKitNode(UIDataControl.getInstance.mNightSkyKitArray[i] as Hashtable);
 				if (nightSkyKitNode.Id.Equals(mNightSkyKitNode.Id)) {
-					string path = string.Empty;
-					path = nightSkyKitNode.sourceName;
-					GameObject obj = MHWidget.Instantiate(MHConstant.mWINGS_PREFAB_PATH + path);
+					GameObject obj = MHWidget.Instantiate(MHConstant.mWINGS_PREFAB_PATH + nightSkyKitNode.sourceName);
 					MHWidget.addChildWithPrefab(GamePlayer.SharedInstance.mIdlePlayer.mWingRoot, obj);
 				} 
 			}

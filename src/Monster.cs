@@ -377,9 +377,9 @@ public class Monster : MHGameObject
         string _animationName = getAnimationNameByType(_attackAnimationType);
         if (_animationName != null) {
             Animation _animation = GameController.SharedInstance.mMonster.mMonsterAnimation;
-            float _animationSpeed = _animation[_animationName.ToString()].speed;
+            float _animationSpeed = _animation[_animationName].speed;
 
-            float _animationLengh = _animation[_animationName.ToString()].length;
+            float _animationLengh = _animation[_animationName].length;
             float _fullAnimationDuration = _animationLengh / _animationSpeed;
 
             // The offset is in clip time, so it is divided by speed like the length: length 3,
