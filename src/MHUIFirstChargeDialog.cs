@@ -21,8 +21,6 @@ public class MHUIFirstChargeDialog : MHGameObject {
 	
 	public UISprite mBtnSp;
 
-	private static Dictionary<string, int> ju;
-	
 	/** 初始化 */
 	public void init(){
 		

@@ -12,8 +12,6 @@ public class MHUIMailSystemAwardItem : MHGameObject {
 
     public UILabel mAwardNumLab;
 
-    static Dictionary<string, int> kv;
-
     public void init() {
 
         // Reward types outside "1" to "8" leave the sprite as it was set in the scene, while the

@@ -24,8 +24,6 @@ public class MHUIRankListMyView : MHGameObject {
     public MHButtonAnimate mLibaoBtn;
     public UISprite mLibaoSp;
 
-    static Dictionary<string, int> kz;
-
     void OnEnable() {
         updateBtn();
     }
