@@ -17,7 +17,7 @@ public static class GameScenes
 
 	static Dictionary<string, string[]> ButtonTable()
 	{
-		Dictionary<string, string[]> t = new Dictionary<string, string[]>
+		Dictionary<string, string[]> table = new Dictionary<string, string[]>
 		{
 			{ "MHUIChooseView.buyCharacter", new[] { "mBuyBtnObj" } },
 			{ "MHUIChooseView.levelUp", new[] { "mBtns" } },
@@ -48,12 +48,12 @@ public static class GameScenes
 		};
 		// The settlement's play-again, leave and get-stronger buttons stand in both groups (one shows per run).
 		foreach (string handler in new[] { "OnPlayClicked", "back", "showBianqiang" })
-			t["MHUISettlementView." + handler] = new[] { "mButtonGroup1", "mButtonGroup2" };
+			table["MHUISettlementView." + handler] = new[] { "mButtonGroup1", "mButtonGroup2" };
 		// The gift packs' close buttons: one of the three shows, by the server's gift switch.
 		foreach (string close in new[] { "MHUIFirstChargeDialog.close", "MHMoxianLibaoDialog.close", "MHMoxianLibaoDialog.close2", "MHUINewPlayerDialog.close",
 			"MHUIXianshiDialog.close", "MHUIXianshiDialog.close2", "MHUIChangwanLibaoDialog.close" })
-			t[close] = new[] { "mCloseBtn", "mClose2Btn", "mClose3Btn" };
-		return t;
+			table[close] = new[] { "mCloseBtn", "mClose2Btn", "mClose3Btn" };
+		return table;
 	}
 
 	public static void Register()
@@ -209,7 +209,7 @@ public static class GameScenes
 	// the activity screen and the luck-draw dialog's six rewards. The two dialogs carry a script so they print.
 	static void DailyPlay(GameObject ui, MHUILuckTurnTableView turn)
 	{
-		MHUIManager m = ui.GetComponent<MHUIManager>();
+		MHUIManager manager = ui.GetComponent<MHUIManager>();
 		MHUISignView sign = View<MHUISignView>(ui, "mSignView");
 		sign.mItemsObj = Child(sign.gameObject, "mItemsObj", true);
 		for (int i = 0; i < 7; i++)
@@ -220,10 +220,10 @@ public static class GameScenes
 			day.mTickSp = Sprite(day.gameObject, "mTickSp", "tick");
 			sign.mSignItems.Add(day);
 		}
-		m.mRetroactiveCardDialog = Child(ui, "mRetroactiveCardDialog", false, typeof(MHGameObject));
-		Child(m.mRetroactiveCardDialog, "Buy1Btn", true);
-		Child(m.mRetroactiveCardDialog, "Buy10Btn", true);
-		m.mJumpTaskDialog = Child(ui, "mJumpTaskDialog", false, typeof(MHGameObject));
+		manager.mRetroactiveCardDialog = Child(ui, "mRetroactiveCardDialog", false, typeof(MHGameObject));
+		Child(manager.mRetroactiveCardDialog, "Buy1Btn", true);
+		Child(manager.mRetroactiveCardDialog, "Buy10Btn", true);
+		manager.mJumpTaskDialog = Child(ui, "mJumpTaskDialog", false, typeof(MHGameObject));
 
 		MHUITaskView task = View<MHUITaskView>(ui, "mTaskView");
 		task.mDayTaskObj = Child(task.gameObject, "mDayTaskObj", true);
@@ -325,20 +325,18 @@ public static class GameScenes
 			{ "mBigEye", "BigEye" }, { "mRollingStonesPrefab", "RollingStone" }, { "mFireball", "Fireball" }, { "mBombPrefabObj", "Bomb" } };
 		foreach (string name in spawns.Values)
 		{
-			string n = name;
-			Resources.RegisterPrefab("MonsterSkills/" + n, () =>
+			Resources.RegisterPrefab("MonsterSkills/" + name, () =>
 			{
-				GameObject go = new GameObject(n, typeof(BoxCollider));
-				if (n == "Devil") go.AddComponent<DevilLandObstacle>();
-				if (n == "Bear") go.AddComponent<BearObstacle>();
-				go.tag = n == "Bomb" ? GamePlayer.mTAG_BOMB : GamePlayer.mTAG_OBSTACLE;
+				GameObject go = new GameObject(name, typeof(BoxCollider));
+				if (name == "Devil") go.AddComponent<DevilLandObstacle>();
+				if (name == "Bear") go.AddComponent<BearObstacle>();
+				go.tag = name == "Bomb" ? GamePlayer.mTAG_BOMB : GamePlayer.mTAG_OBSTACLE;
 				return go;
 			});
 		}
 		Prefab("MonsterSkills/Effect", typeof(GameEffectController));
-		foreach (Type t in SkillTypes)
+		foreach (Type type in SkillTypes)
 		{
-			Type type = t;
 			Resources.RegisterPrefab("MonsterSkills/" + type.Name, () =>
 			{
 				GameObject go = new GameObject(type.Name, type);

@@ -52,16 +52,16 @@ public static class Program
 	// One typed line: what it does, then the game time it lets pass and the screen.
 	public static void Command(string line)
 	{
-		string[] w = line.Trim().Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
-		if (w.Length == 0 || w[0].StartsWith("#")) return;
+		string[] words = line.Trim().Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0 || words[0].StartsWith("#")) return;
 		Console.WriteLine("> " + line.Trim());
 		float seconds = 1f;
-		if (w[0] == "tap" && w.Length >= 3) Tap(w[1], w[2], w.Length > 3 ? w[3] : null);
-		else if (w[0] == "type" && w.Length >= 3) TypeText(w[1], string.Join(" ", w.Skip(2)));
-		else if (w[0] == "back") Input.PressKey(KeyCode.Escape);
-		else if (w[0] == "wait" && w.Length == 2 && float.TryParse(w[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds)) { }
-		else if (w[0] == "hit" && w.Length == 2) Hit(w[1]);
-		else if (w[0] == "screen") seconds = 0f;
+		if (words[0] == "tap" && words.Length >= 3) Tap(words[1], words[2], words.Length > 3 ? words[3] : null);
+		else if (words[0] == "type" && words.Length >= 3) TypeText(words[1], string.Join(" ", words.Skip(2)));
+		else if (words[0] == "back") Input.PressKey(KeyCode.Escape);
+		else if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds)) { }
+		else if (words[0] == "hit" && words.Length == 2) Hit(words[1]);
+		else if (words[0] == "screen") seconds = 0f;
 		else { Console.WriteLine("? tap <object> <handler> [arg] | type <object> <text> | back | wait <seconds> | hit <name> | screen"); return; }
 		Run(seconds);
 		PrintScreen();
@@ -190,9 +190,8 @@ public static class Program
 	{
 		if (!t.gameObject.activeSelf) return;
 		string name = t.parent != null && t.parent != view && t != view ? t.parent.name + "/" + t.name : t.name;
-		foreach (Component c in t.gameObject.GetComponents(typeof(UIWidget)))
+		foreach (UIWidget w in t.gameObject.GetComponents(typeof(UIWidget)))
 		{
-			UIWidget w = (UIWidget)c;
 			if (!w.enabled) continue;
 			if (w is UILabel && ((UILabel)w).text != "") shown.Add(name + " \"" + ((UILabel)w).text.Replace("\n", "\\n") + "\"");
 			if (w is UISprite && ((UISprite)w).spriteName != "") shown.Add(name + " <" + ((UISprite)w).spriteName + ">");

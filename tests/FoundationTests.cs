@@ -19,12 +19,12 @@ public class FoundationTests
 	{
 		TestEngine.Fresh();
 		GameObject owner = new GameObject("owner");
-		int once = 0, forever = 0;
-		TimerController.getInstance.addTimerTask(new TimerTask(owner, arg => once++, 0.5f, 2, null));
+		int twice = 0, forever = 0;
+		TimerController.getInstance.addTimerTask(new TimerTask(owner, arg => twice++, 0.5f, 2, null));
 		TimerTask repeating = new TimerTask(owner, arg => forever++, 0.5f, -1, null);
 		TimerController.getInstance.addTimerTask(repeating);
 		PlayerLoop.RunSeconds(2.1f);
-		Assert.Equal(2, once);
+		Assert.Equal(2, twice);
 		Assert.Equal(4, forever);
 
 		TimerController.getInstance.removeTimerTask(repeating);

@@ -45,8 +45,8 @@ public class HostTests
 			Assert.Equal("30", meiqi["level"]);
 			Assert.Equal("100000", PlayerInfoData.getInstance.mPlayerInfoNode.gold);
 
-			foreach (string line in new[] { "showMeixue", "showLvUpView", "showLvUpView", "levelUp" })
-				Program.Command("tap mChooseView " + line);
+			foreach (string handler in new[] { "showMeixue", "showLvUpView", "showLvUpView", "levelUp" })
+				Program.Command("tap mChooseView " + handler);
 			Assert.Equal("2", meixue["level"]);
 			Assert.Equal("98800", PlayerInfoData.getInstance.mPlayerInfoNode.gold);
 			Assert.Empty(PlayerLoop.Exceptions);

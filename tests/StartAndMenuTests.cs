@@ -46,8 +46,8 @@ public class StartAndMenuTests
 
 			Assert.Equal(0f, AudioManager.SharedInstance.MusicVolume);
 			Assert.Equal(1f, AudioManager.SharedInstance.SoundVolume);
-			Assert.False(string.IsNullOrEmpty((GameController.SharedInstance.mHeader as Header).access_key));
-			Assert.Equal((GameController.SharedInstance.mHeader as Header).access_key, PlayerPrefs.GetString("only_user_id"));
+			Assert.False(string.IsNullOrEmpty(GameController.SharedInstance.mHeader.access_key));
+			Assert.Equal(GameController.SharedInstance.mHeader.access_key, PlayerPrefs.GetString("only_user_id"));
 			Assert.NotNull(GameController.SharedInstance.mUserCommand.userInfo);
 			Assert.Equal(7, UM.mCheckInfo.Count);
 			Assert.Equal("2", PlayerInfoData.getInstance.mPlayerInfoNode.doubleCoinOnce);
