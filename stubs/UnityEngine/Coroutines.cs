@@ -74,17 +74,17 @@ namespace UnityEngine
 					if (co.m_Stack.Count == 0) { co.m_Done = true; return; }
 					continue;
 				}
-				object y = top.Current;
+				object yielded = top.Current;
 				co.m_ResumeFrame = Time.frameCount + 1;
 				co.m_ResumeTime = -1;
 				co.m_EndOfFrame = false;
 				co.m_WaitCoroutine = null;
 				co.m_WaitOperation = null;
-				if (y is IEnumerator) { co.m_Stack.Push((IEnumerator)y); continue; }
-				if (y is WaitForSeconds) co.m_ResumeTime = Time.s_Time + ((WaitForSeconds)y).m_Seconds;
-				else if (y is WaitForEndOfFrame) co.m_EndOfFrame = true;
-				else if (y is Coroutine && !((Coroutine)y).m_Done) co.m_WaitCoroutine = (Coroutine)y;
-				else if (y is AsyncOperation && !((AsyncOperation)y).isDone) co.m_WaitOperation = (AsyncOperation)y;
+				if (yielded is IEnumerator) { co.m_Stack.Push((IEnumerator)yielded); continue; }
+				if (yielded is WaitForSeconds) co.m_ResumeTime = Time.s_Time + ((WaitForSeconds)yielded).m_Seconds;
+				else if (yielded is WaitForEndOfFrame) co.m_EndOfFrame = true;
+				else if (yielded is Coroutine && !((Coroutine)yielded).m_Done) co.m_WaitCoroutine = (Coroutine)yielded;
+				else if (yielded is AsyncOperation && !((AsyncOperation)yielded).isDone) co.m_WaitOperation = (AsyncOperation)yielded;
 				return;
 			}
 		}

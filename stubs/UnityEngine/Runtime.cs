@@ -451,7 +451,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		internal static double s_Time, s_Realtime, s_FixedTime;
-		internal static float s_DeltaTime = 1f / 30f;
+		internal static float s_DeltaTime = PlayerLoop.FrameTime;
 		internal static int s_FrameCount;
 		internal static bool s_InFixed;
 		static float s_TimeScale = 1f;
